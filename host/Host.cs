@@ -137,15 +137,16 @@ public class Host
 
     T Find<T>(string name) where T : Component => objects.Where(o => o.name == name).Select(o => o.ui).OfType<T>().First();
 
+    // Runs frames until no coroutine waits and a last frame has shown the state it left.
     void Settle()
     {
-        string next;
-        do
+        for (int quiet = 0; quiet < 2;)
         {
-            next = PlayerLoop.Frame();
+            string next = PlayerLoop.Frame();
             if (next != null)
                 Build(next);
-        } while (next != null || PlayerLoop.Waiting);
+            quiet = next != null || PlayerLoop.Waiting ? 0 : quiet + 1;
+        }
     }
 
     // Creates the scene's scripts, a UI object for each UI field, and joins the scripts that

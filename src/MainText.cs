@@ -53,6 +53,7 @@ public class MainText : MonoBehaviour
 
             PlayerPrefs.SetInt("Days", DayCount);
             ActionCount = 3;
+            PlayerPrefs.SetInt("ActionCounts", ActionCount);
 
         }
 

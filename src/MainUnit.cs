@@ -163,6 +163,7 @@ public class MainUnit : MonoBehaviour {
             // Setting k to 0 keeps this block from running again on later frames; StartGame stores
             // 100 for the same reason, since no day count reaches 102 while no trip is running.
             k = 0;
+            PlayerPrefs.SetInt("DayCountK", 100);
             AssembleCheck = 2;
             Assemble[l] = 2;
             PlayerPrefs.SetInt("AssembleStatus", AssembleCheck);
@@ -177,6 +178,15 @@ public class MainUnit : MonoBehaviour {
             DEF[j+1] = DEF[l];
             HP[j] = HP[l];
             HP[j+1] = HP[l];
+            Element[j] = 0;
+            Element[j+1] = 0;
+            for (x = j; x < j + 2; x++)
+            {
+                PlayerPrefs.SetInt("StatMonkeySTR" + x, STR[x]);
+                PlayerPrefs.SetInt("StatMonkeyDEF" + x, DEF[x]);
+                PlayerPrefs.SetInt("StatMonkeyHP" + x, HP[x]);
+                PlayerPrefs.SetInt("Element" + x, Element[x]);
+            }
             j = j + 2;
             PlayerPrefs.SetInt("MonkeyCount", j);
         }
@@ -238,6 +248,7 @@ public class MainUnit : MonoBehaviour {
         {
             l = i;
             Assemble[i] = 1;
+            PlayerPrefs.SetInt("Assemble" + i, 1);
             Busy.gameObject.SetActive(true);
             BGMain.ActionCount--;
             k = BGMain.DayCount;
