@@ -36,6 +36,28 @@ public abstract class GameTest : IDisposable
         return new Host();
     }
 
+    /// <summary>
+    /// Starts a new game, puts it on day 2 with the given changes to its save, starts the program
+    /// again and continues to Main.
+    /// </summary>
+    protected static Host Continue(params (string key, int value)[] changes)
+    {
+        Press(Launch(), "StartGame");
+        PlayerPrefs.SetInt("Days", 2);
+        foreach (var (key, value) in changes)
+            PlayerPrefs.SetInt(key, value);
+        return Restart();
+    }
+
+    /// <summary>Starts the program again on the save it left and continues to Main.</summary>
+    protected static Host Restart()
+    {
+        var host = new Host();
+        Press(host, "Continue");
+        Assert.Equal("Main", host.SceneName);
+        return host;
+    }
+
     /// <summary>Presses each handler in turn; every one must be pressable.</summary>
     protected static void Press(Host host, params string[] handlers)
     {
