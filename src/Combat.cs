@@ -1802,7 +1802,7 @@ public class Combat : MonoBehaviour
             // enemy turn
             StartCoroutine(enemy_turn());
         }
-        else if(SPusecount1 == 0 || SPusecount2 == 0 || SPusecount3 == 0)
+        else if((SPusecount1 == 0 && MKorder == 1) || (SPusecount2 == 0 && MKorder == 2) || (SPusecount3 == 0 && MKorder == 3))
         {
             // Alert Active
             AlertBox.gameObject.SetActive(true);
@@ -1810,7 +1810,7 @@ public class Combat : MonoBehaviour
             // Alert text
             AlertText.text = "Cannot use now";
         }
-        else if (Element[deadcheck1] == 0 || Element[deadcheck2] == 0 || Element[deadcheck3] == 0)
+        else if ((Element[deadcheck1] == 0 && MKorder == 1) || (Element[deadcheck2] == 0 && MKorder == 2) || (Element[deadcheck3] == 0 && MKorder == 3))
         {
             // Alert active
             AlertBox.gameObject.SetActive(true);
@@ -1862,37 +1862,30 @@ public class Combat : MonoBehaviour
         // remove monkeys with hp <= 0
         for (i = 1; i < 4; i++)
         {
-            // Removing monkey 1 shifts every later roster entry down by one. The slots of monkeys
-            // 2 and 3 are then one lower, which is why deadcheck2 and deadcheck3 are decremented
-            // below.
+            // Removing monkey 1 shifts every later roster entry down by one, so the slots of
+            // monkeys 2 and 3 that lie after it are one lower.
             if(Monkey1HP <= 0 && i == 1)
             {
 
                 //sorting and deleting
-                for(x = deadcheck1; x < j; x++)
+                for(x = deadcheck1; x < j - 1; x++)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
                     HP[x] = HP[x + 1];
-
-                    // deadchecker2 && deadchecker3 != 0
-                    if (Monkey2HP <= 0 && Element[deadcheck2] != 0)
-                    {
-                        Element[deadcheck2] = 0;                      
-                    }
-                    else if(Monkey3HP <= 0 && Element[deadcheck3] != 0)
-                    {                      
-                        Element[deadcheck3] = 0;
-                    }
-
-                   
                     Element[x] = Element[x + 1];
                 }
 
                 // minus j
                 j--;
-                deadcheck2--;
-                deadcheck3--;
+                if (deadcheck2 > deadcheck1)
+                {
+                    deadcheck2--;
+                }
+                if (deadcheck3 > deadcheck1)
+                {
+                    deadcheck3--;
+                }
 
                 // assemble value change
                 if(AssembleMonkeyNumber > deadcheck1)
@@ -1906,26 +1899,21 @@ public class Combat : MonoBehaviour
             else if(Monkey2HP <= 0 && i == 2)
             {
                 //sorting and deleting
-                for (x = deadcheck2; x < j; x++)
+                for (x = deadcheck2; x < j - 1; x++)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
                     HP[x] = HP[x + 1];
-                    
-
-                    // deadchecker3 != 0
-                    if (Monkey3HP <= 0 && Element[deadcheck3] != 0)
-                    {
-                        Element[deadcheck3] = 0;
-                    }
-
                     Element[x] = Element[x + 1];
                 }
 
                 // minus j
                 j--;
-                // Only monkey 3's slot lies after monkey 2's, so it alone is adjusted.
-                deadcheck3--;
+                // Only monkey 3's slot is left to adjust, where it lies after monkey 2's.
+                if (deadcheck3 > deadcheck2)
+                {
+                    deadcheck3--;
+                }
 
                 // assemble value change
                 if (AssembleMonkeyNumber > deadcheck1)
@@ -1939,7 +1927,7 @@ public class Combat : MonoBehaviour
             else if(Monkey3HP <= 0 && i == 3)
             {
                 //sorting and deleting
-                for (x = deadcheck3; x < j; x++)
+                for (x = deadcheck3; x < j - 1; x++)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -2008,28 +1996,24 @@ public class Combat : MonoBehaviour
             {
 
                 //sorting and deleting
-                for (x = deadcheck1; x < j; x++)
+                for (x = deadcheck1; x < j - 1; x++)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
                     HP[x] = HP[x + 1];
-
-                    // deadchecker2 && deadchecker3 != 0
-                    if (Monkey2HP <= 0 && Element[deadcheck2] != 0)
-                    {
-                        Element[deadcheck2] = 0;
-                    }
-                    else if (Monkey3HP <= 0 && Element[deadcheck3] != 0)
-                    {
-                        Element[deadcheck3] = 0;
-                    }
                     Element[x] = Element[x + 1];
                 }
 
                 // minus j
                 j--;
-                deadcheck2--;
-                deadcheck3--;
+                if (deadcheck2 > deadcheck1)
+                {
+                    deadcheck2--;
+                }
+                if (deadcheck3 > deadcheck1)
+                {
+                    deadcheck3--;
+                }
 
                 // assemble value change
                 if (AssembleMonkeyNumber > deadcheck1)
@@ -2043,27 +2027,20 @@ public class Combat : MonoBehaviour
             else if (Monkey2HP <= 0 && i == 2)
             {
                 //sorting and deleting
-                for (x = deadcheck2; x < j; x++)
+                for (x = deadcheck2; x < j - 1; x++)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
                     HP[x] = HP[x + 1];
-                    // In this branch the element is copied before the clearing check as well as
-                    // after it. The second copy therefore carries the cleared value.
-                    Element[x] = Element[x + 1];
-
-                    // deadchecker3 != 0
-                    if (Monkey3HP <= 0 && Element[deadcheck3] != 0)
-                    {
-                        Element[deadcheck3] = 0;
-                    }
-
                     Element[x] = Element[x + 1];
                 }
 
                 // minus j
                 j--;
-                deadcheck3--;
+                if (deadcheck3 > deadcheck2)
+                {
+                    deadcheck3--;
+                }
 
                 // assemble value change
                 if (AssembleMonkeyNumber > deadcheck1)
@@ -2077,7 +2054,7 @@ public class Combat : MonoBehaviour
             else if (Monkey3HP <= 0 && i == 3)
             {
                 //sorting and deleting
-                for (x = deadcheck3; x < j; x++)
+                for (x = deadcheck3; x < j - 1; x++)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];

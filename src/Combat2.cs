@@ -1078,16 +1078,14 @@ public class Combat2 : MonoBehaviour
                 else if(LizardHP[1]>0) // Alive Lizard2 Attack Code
                 {
                     damagetake = LizardHP[1];
-                    // The multiplier here is 2, unlike the first and third monkeys, which use 1.25
-                    // on Lizard2.
-                    if(2*Monkey2STR <= LizardDEF[1]) // Check Damage
+                    if(1.25*Monkey2STR <= LizardDEF[1]) // Check Damage
                     {
                         LizardHP[1]--;
                         LizardHP2.value=(float)LizardHP[1];
                     }
                     else
                     {
-                        damagetake = damagetake-(2*Monkey2STR-LizardDEF[1]);
+                        damagetake = damagetake-(1.25*Monkey2STR-LizardDEF[1]);
                         LizardHP[2]--;
                         LizardHP3.value=(float)LizardHP[2];
                         LizardHP[1] = (int)damagetake;
@@ -1105,14 +1103,14 @@ public class Combat2 : MonoBehaviour
                 else if(LizardHP[2]>0) // Alive Lizard3 Attack Code
                 {
                     damagetake = LizardHP[2];
-                    if(2*Monkey2STR <= LizardDEF[2]) // Check Damage
+                    if(1.25*Monkey2STR <= LizardDEF[2]) // Check Damage
                     {
                         LizardHP[2]--;
                         LizardHP3.value=(float)LizardHP[2];
                     }
                     else
                     {
-                        damagetake = damagetake-(2*Monkey2STR-LizardDEF[2]);
+                        damagetake = damagetake-(1.25*Monkey2STR-LizardDEF[2]);
                         LizardHP[2] = (int)damagetake;
                         if(LizardHP[2]>0) // Attack Lizard3 and Lizard3 still Alive
                         {
@@ -1464,8 +1462,7 @@ public class Combat2 : MonoBehaviour
             {
                 // Removing a fallen monkey shifts every later entry one place left. For example,
                 // with j = 5 and deadcheck1 = 1, entries 2 to 4 move to 1 to 3 and j becomes 4.
-                // The loop reads index x + 1 up to j.
-                for(x=deadcheck1;x<j;x++)
+                for(x=deadcheck1;x<j-1;x++)
                 {
                     STR[x]=STR[x+1];
                     DEF[x]=DEF[x+1];
@@ -1473,11 +1470,15 @@ public class Combat2 : MonoBehaviour
                     Element[x] = Element[x+1];
                 } 
                 j = j-1;
-                // In this method, the later slot indices are decremented without comparing
-                // positions. Lose_Stage decrements only the indices that lie after the removed
-                // one.
-                deadcheck2 = deadcheck2 -1;
-                deadcheck3 = deadcheck3 -1;
+                // Only the slot indices that sit after the removed entry move down by one.
+                if (deadcheck2>deadcheck1)
+                {
+                    deadcheck2=deadcheck2-1;
+                }
+                if (deadcheck3>deadcheck1)
+                {
+                    deadcheck3=deadcheck3-1;
+                }
                 if(AssembleMonkeyNumber>deadcheck1)
                 {
                         // "Assemble" + number is set to 2 for the current number and to 1 for the
@@ -1491,7 +1492,7 @@ public class Combat2 : MonoBehaviour
             }
             else if(Monkey2HP <= 0 && i==2) // Condition Check when Monkey2 Died and Saving Monkey HP Status after Game is Set for Next save playerPrefs
             {
-                for(x=deadcheck2;x<j;x++)
+                for(x=deadcheck2;x<j-1;x++)
                 {
                     STR[x]=STR[x+1];
                     DEF[x]=DEF[x+1];
@@ -1499,7 +1500,10 @@ public class Combat2 : MonoBehaviour
                     Element[x] = Element[x+1];
                 }
                 j = j-1;
-                deadcheck3 = deadcheck3- 1;
+                if (deadcheck3>deadcheck2)
+                {
+                    deadcheck3=deadcheck3-1;
+                }
                 // This comparison uses deadcheck1 in all three branches, not the slot that fell.
                 if(AssembleMonkeyNumber>deadcheck1)
                 {
@@ -1511,7 +1515,7 @@ public class Combat2 : MonoBehaviour
             }
             else if(Monkey3HP <= 0 && i==3) // Condition Check when Monkey3 Died and Saving Monkey HP Status after Game is Set for Next save playerPrefs
             {
-                for(x=deadcheck3;x<j;x++)
+                for(x=deadcheck3;x<j-1;x++)
                 {
                     STR[x]=STR[x+1];
                     DEF[x]=DEF[x+1];
@@ -1569,7 +1573,7 @@ public class Combat2 : MonoBehaviour
         {
             if (Monkey1HP <= 0 && i==1)  // Condition Check when Monkey1 Died and Saving Monkey HP Status after Game is Set for Next save playerPrefs
             {
-                for(x=deadcheck1;x<j;x++)
+                for(x=deadcheck1;x<j-1;x++)
                 {
                     STR[x]=STR[x+1];
                     DEF[x]=DEF[x+1];
@@ -1597,7 +1601,7 @@ public class Combat2 : MonoBehaviour
             }
             else if(Monkey2HP <= 0 && i==2)  // Condition Check when Monkey2 Died and Saving Monkey HP Status after Game is Set for Next save playerPrefs
             {
-                for(x=deadcheck2;x<j;x++)
+                for(x=deadcheck2;x<j-1;x++)
                 {
                     STR[x]=STR[x+1];
                     DEF[x]=DEF[x+1];
@@ -1620,7 +1624,7 @@ public class Combat2 : MonoBehaviour
             }
             else if(Monkey3HP <= 0 && i==3)  // Condition Check when Monkey3 Died and Saving Monkey HP Status after Game is Set for Next save playerPrefs
             {
-                for(x=deadcheck3;x<j;x++)
+                for(x=deadcheck3;x<j-1;x++)
                 {
                     STR[x]=STR[x+1];
                     DEF[x]=DEF[x+1];

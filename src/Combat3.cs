@@ -1237,10 +1237,14 @@ IEnumerator SPAttackturn()
                     x++;
                 }
                 j--;
-                // After the shift, the later fighters now sit one slot lower. Their deadcheck
-                // values are lowered so the following passes remove the right entries.
-                deadcheck2 = deadcheck2 - 1;
-                deadcheck3 = deadcheck3 - 1;
+                // After the shift, the later fighters that sat after the removed slot now sit one
+                // slot lower, so the following passes remove the right entries.
+                if (deadcheck1 < deadcheck2){
+                    deadcheck2 = deadcheck2 - 1;
+                }
+                if (deadcheck1 < deadcheck3){
+                    deadcheck3 = deadcheck3 - 1;
+                }
                 // The value under "AssembleMonkeyNumber" moves down one slot. The old numbered
                 // "Assemble" key is set to 2 and the new one to 1.
                 if (AssembleMonkeyNumber > deadcheck1){
@@ -1261,7 +1265,9 @@ IEnumerator SPAttackturn()
                     x++;
                 }
                 j--;
-                deadcheck3 = deadcheck3 - 1;
+                if (deadcheck2 < deadcheck3){
+                    deadcheck3 = deadcheck3 - 1;
+                }
                 if (AssembleMonkeyNumber > deadcheck1){
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber,2);
                     AssembleMonkeyNumber = AssembleMonkeyNumber - 1;
@@ -1329,7 +1335,7 @@ IEnumerator SPAttackturn()
         while (i < 4){
             if (Monkey1HP <= 0 && i == 1){
                 x = deadcheck1;
-                while (x < j){
+                while (x < j - 1){
                     STR[x] = STR[x+1];
                     DEF[x] = DEF[x+1];
                     HP[x] = HP[x+1];
@@ -1353,7 +1359,7 @@ IEnumerator SPAttackturn()
             }
             else if (Monkey2HP <= 0 && i == 2){
                 x = deadcheck2;
-                while (x < j){
+                while (x < j - 1){
                     STR[x] = STR[x+1];
                     DEF[x] = DEF[x+1];
                     HP[x] = HP[x+1];
@@ -1374,7 +1380,7 @@ IEnumerator SPAttackturn()
             }
             else if (Monkey3HP <= 0 && i == 3){
                 x = deadcheck3;
-                while (x < j){
+                while (x < j - 1){
                     STR[x] = STR[x+1];
                     DEF[x] = DEF[x+1];
                     HP[x] = HP[x+1];

@@ -656,9 +656,7 @@ public class Combat4 : MonoBehaviour
                 else if (LizardHP[1] > 0)
                 {
                     damagetake = LizardHP[1];
-                    // The threshold test here uses lizard 1's DEF, while the damage on the next
-                    // branch uses lizard 2's DEF.
-                    if (1.25 * Monkey1STR <= LizardDEF[0])
+                    if (1.25 * Monkey1STR <= LizardDEF[1])
                     {
                         LizardHP[1] = LizardHP[1] - 1;
                         LizardHP2.value = LizardHP[1];
@@ -968,9 +966,8 @@ public class Combat4 : MonoBehaviour
                     // 1.25.
                     if (0.5 * Monkey2STR <= LizardDEF[1])
                     {
-                        // This chip lowers damagetake only, and damagetake is not stored on this
-                        // path, so the lizard's HP stays unchanged.
-                        damagetake = damagetake - 1;
+                        LizardHP[1] = LizardHP[1] - 1;
+                        LizardHP2.value = LizardHP[1];
                     }
                     else
                     {
@@ -996,7 +993,8 @@ public class Combat4 : MonoBehaviour
                     damagetake = LizardHP[2];
                     if (0.5 * Monkey2STR <= LizardDEF[2])
                     {
-                        damagetake = damagetake - 1;
+                        LizardHP[2] = LizardHP[2] - 1;
+                        LizardHP3.value = LizardHP[2];
                     }
                     else
                     {
@@ -1129,8 +1127,8 @@ public class Combat4 : MonoBehaviour
                     damagetake = LizardHP[0];
                     if (0.5 * Monkey2STR <= LizardDEF[0])
                     {
-                        // Again only the local value drops on a chip, so lizard 1 keeps its HP.
-                        damagetake = damagetake - 1;
+                        LizardHP[0] = LizardHP[0] - 1;
+                        LizardHP1.value = LizardHP[0];
                     }
                     else
                     {
@@ -1161,7 +1159,8 @@ public class Combat4 : MonoBehaviour
                     // In slot 2's thunder branch, lizards 2 and 3 use 1.25 instead of 0.5.
                     if (1.25 * Monkey2STR <= LizardDEF[1])
                     {
-                        damagetake = damagetake - 1;
+                        LizardHP[1] = LizardHP[1] - 1;
+                        LizardHP2.value = LizardHP[1];
 
                     }
                     else
@@ -1191,7 +1190,8 @@ public class Combat4 : MonoBehaviour
                     damagetake = LizardHP[2];
                     if (1.25 * Monkey2STR <= LizardDEF[2])
                     {
-                        damagetake = damagetake - 1;
+                        LizardHP[2] = LizardHP[2] - 1;
+                        LizardHP3.value = LizardHP[2];
                     }
                     else
                     {
@@ -1589,9 +1589,7 @@ public class Combat4 : MonoBehaviour
             if (Monkey1HP <= 0 && i == 1)
             {
                 x = deadcheck1;
-                // The loop reads x + 1, so it needs j below 10. It copies one entry past the live
-                // range.
-                while (x < j)
+                while (x < j - 1)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -1601,10 +1599,14 @@ public class Combat4 : MonoBehaviour
                 }
                 // Each death lowers the team count that is saved.
                 --j;
-                // In Clear_Stage the later indices always drop, whether or not they lie after the
-                // removed one. Lose_Stage drops them only when they do.
-                deadcheck2--;
-                deadcheck3--;
+                if (deadcheck1 < deadcheck2)
+                {
+                    deadcheck2--;
+                }
+                if (deadcheck1 < deadcheck3)
+                {
+                    deadcheck3--;
+                }
 
                 // The assembled marker steps back one index and is rewritten as 2 at the old
                 // position and 1 at the new one.
@@ -1619,7 +1621,7 @@ public class Combat4 : MonoBehaviour
             else if ((Monkey2HP <= 0) && (i == 2))
             {
                 x = deadcheck2;
-                while (x < j)
+                while (x < j - 1)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -1628,7 +1630,10 @@ public class Combat4 : MonoBehaviour
                     x++;
                 }
                 --j;
-                deadcheck3--;
+                if (deadcheck2 < deadcheck3)
+                {
+                    deadcheck3--;
+                }
                 // This test compares against deadcheck1 even for slot 2.
                 if (AssembleMonkeyNumber > deadcheck1)
                 {
@@ -1641,7 +1646,7 @@ public class Combat4 : MonoBehaviour
             else if ((Monkey3HP <= 0) && (i == 3))
             {
                 x = deadcheck3;
-                while (x < j)
+                while (x < j - 1)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -1715,7 +1720,7 @@ public class Combat4 : MonoBehaviour
             if (Monkey1HP <= 0 && i == 1)
             {
                 x = deadcheck1;
-                while (x < j)
+                while (x < j - 1)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -1745,7 +1750,7 @@ public class Combat4 : MonoBehaviour
             else if ((Monkey2HP <= 0) && (i == 2))
             {
                 x = deadcheck2;
-                while (x < j)
+                while (x < j - 1)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -1771,7 +1776,7 @@ public class Combat4 : MonoBehaviour
             else if ((Monkey3HP <= 0) && (i == 3))
             {
                 x = deadcheck3;
-                while (x < j)
+                while (x < j - 1)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];

@@ -609,6 +609,7 @@ public class Combat5 : MonoBehaviour
                     damagetake = LizardHP[1];
                     if((0.5*Monkey1STR) <= LizardDEF[1]) {
                         LizardHP[1] -= 1;
+                        LizardHP2.value = LizardHP[1];
                     }
                     else {
                         damagetake -= ((0.5*Monkey1STR) - LizardDEF[1]);
@@ -1115,12 +1116,12 @@ public class Combat5 : MonoBehaviour
                 }
                 else if(LizardHP[1] > 0) {
                     damagetake = LizardHP[1];
-                    if((0.5*Monkey3STR) <= LizardDEF[1]) {
+                    if((1.25*Monkey3STR) <= LizardDEF[1]) {
                         LizardHP[1] -= 1;
                         LizardHP2.value = LizardHP[1];
                     }
                     else {
-                        damagetake -= (0.5*Monkey3STR) - LizardDEF[1];
+                        damagetake -= (1.25*Monkey3STR) - LizardDEF[1];
                         LizardHP[2] -= 1;
                         LizardHP3.value = LizardHP[2];
                         LizardHP[1] = (int)damagetake;
@@ -1135,12 +1136,12 @@ public class Combat5 : MonoBehaviour
                 }
                 else if(LizardHP[2] > 0) {
                     damagetake = LizardHP[2];
-                    if((1.25*Monkey3STR) <= LizardDEF[2]) {
+                    if((0.5*Monkey3STR) <= LizardDEF[2]) {
                         LizardHP[2] -= 1;
                         LizardHP3.value = LizardHP[2];
                     }
                     else {
-                        damagetake -= (1.25*Monkey3STR) - LizardDEF[2];
+                        damagetake -= (0.5*Monkey3STR) - LizardDEF[2];
                         LizardHP[2] = (int)damagetake;
                         if(LizardHP[2] > 0) {
                             LizardHP3.value = LizardHP[2];
@@ -1213,8 +1214,8 @@ public class Combat5 : MonoBehaviour
     for(i=1;i<4;i++) {
         if(Monkey1HP <= 0 && i == 1) {
             // This closes the gap at the dead monkey's index by copying each later entry one step
-            // down. STR[x+1] reaches index j, so j must stay under 10 to fit the 10-slot arrays.
-            for(x = deadcheck1; x < j; x++) {
+            // down.
+            for(x = deadcheck1; x < j - 1; x++) {
                 STR[x] = STR[x+1];
                 DEF[x] = DEF[x+1];
                 HP[x] = HP[x+1];
@@ -1223,9 +1224,13 @@ public class Combat5 : MonoBehaviour
             // j is the roster size that is written back to MonkeyCount below.
             j--;
             // The roster entries after the removed one have moved down, so the indices kept for
-            // the remaining fighters drop by one to follow them.
-            deadcheck2--;
-            deadcheck3--;
+            // the remaining fighters that sat after it drop by one to follow them.
+            if(deadcheck1 < deadcheck2) {
+                deadcheck2--;
+            }
+            if(deadcheck1 < deadcheck3) {
+                deadcheck3--;
+            }
             
             // The assembled-monkey marker steps back one index. The key for the old index is set
             // to 2 and the key for the new one is set to 1.
@@ -1237,14 +1242,16 @@ public class Combat5 : MonoBehaviour
             }
         }
         else if(Monkey2HP <= 0 && i == 2) {
-            for(x = deadcheck2; x < j; x++) {
+            for(x = deadcheck2; x < j - 1; x++) {
                 STR[x] = STR[x+1];
                 DEF[x] = DEF[x+1];
                 HP[x] = HP[x+1];
                 Element[x] = Element[x+1];
             }
             j--;
-            deadcheck3--;
+            if(deadcheck2 < deadcheck3) {
+                deadcheck3--;
+            }
             if(AssembleMonkeyNumber > deadcheck1) {
                 PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber,2);
                 AssembleMonkeyNumber -= 1;
@@ -1253,7 +1260,7 @@ public class Combat5 : MonoBehaviour
             }
         }
         else if(Monkey3HP <= 0 && i == 3) {
-            for(x = deadcheck3; x < j; x++) {
+            for(x = deadcheck3; x < j - 1; x++) {
                 STR[x] = STR[x+1];
                 DEF[x] = DEF[x+1];
                 HP[x] = HP[x+1];
@@ -1294,7 +1301,7 @@ public class Combat5 : MonoBehaviour
         
         for(i=1;i<4;i++) {
             if(Monkey1HP <= 0 && i == 1) {
-                for(x = deadcheck1; x < j; x++) {
+                for(x = deadcheck1; x < j - 1; x++) {
                     STR[x] = STR[x+1];
                     DEF[x] = DEF[x+1];
                     HP[x] = HP[x+1];
@@ -1318,7 +1325,7 @@ public class Combat5 : MonoBehaviour
                 }
             }
             else if(Monkey2HP <= 0 && i == 2) {
-                for(x = deadcheck2; x < j; x++) {
+                for(x = deadcheck2; x < j - 1; x++) {
                     STR[x] = STR[x+1];
                     DEF[x] = DEF[x+1];
                     HP[x] = HP[x+1];
@@ -1338,7 +1345,7 @@ public class Combat5 : MonoBehaviour
                 }
             }
             else if(Monkey3HP <= 0 && i == 3) {
-                for(x = deadcheck3; x < j; x++) {
+                for(x = deadcheck3; x < j - 1; x++) {
                     STR[x] = STR[x+1];
                     DEF[x] = DEF[x+1];
                     HP[x] = HP[x+1];
