@@ -88,8 +88,6 @@ public class Host
         return null;
     }
 
-    public T Script<T>() where T : MonoBehaviour => scripts.OfType<T>().FirstOrDefault();
-
     public string Text(string name) => Find<Text>(name).text;
 
     public Slider Slider(string name) => Find<Slider>(name);
