@@ -4,6 +4,8 @@ using Xunit;
 
 public class BattleTests : GameTest
 {
+    public static readonly TheoryData<int> Stages = new() { 1, 2, 3, 4, 5 };
+
     static readonly (int, int, int, int) Strong = (500, 100, 100, 0), Weak = (0, 0, 1, 0);
 
     /// <summary>
@@ -116,11 +118,7 @@ public class BattleTests : GameTest
     }
 
     [Theory]
-    [InlineData(1)]
-    [InlineData(2)]
-    [InlineData(3)]
-    [InlineData(4)]
-    [InlineData(5)]
+    [MemberData(nameof(Stages))]
     public void AWinRemovesTheFallenPickedOutOfOrderFromAFullRoster(int stage)
     {
         Host host = Battle(stage, new[] { 2, 1, 0 }, Roster((0, (500, 100, 30, 1)), (1, Weak), (2, Weak)));
@@ -133,11 +131,7 @@ public class BattleTests : GameTest
     }
 
     [Theory]
-    [InlineData(1)]
-    [InlineData(2)]
-    [InlineData(3)]
-    [InlineData(4)]
-    [InlineData(5)]
+    [MemberData(nameof(Stages))]
     public void ALossRemovesTheFallenPickedOutOfOrderFromAFullRoster(int stage)
     {
         Host host = Battle(stage, new[] { 0, 2, 1 }, Roster((0, Weak), (1, Weak), (2, Weak)));
