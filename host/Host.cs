@@ -70,15 +70,15 @@ public class Host
     /// </summary>
     public string Press(string handler)
     {
-        MonoBehaviour script = scripts.FirstOrDefault(s => Handler(s, handler) != null);
-        if (script == null)
+        var (script, method) = scripts.Select(s => (s, Handler(s, handler))).FirstOrDefault(pair => pair.Item2 != null);
+        if (method == null)
             return "No button here calls \"" + handler + "\".";
         string button = Buttons.GetValueOrDefault(handler);
         if (objects.Any(o => o.name == button && !o.ui.gameObject.activeSelf))
             return "The " + button + " button is hidden now.";
         try
         {
-            Handler(script, handler).Invoke(script, null);
+            method.Invoke(script, null);
         }
         catch (TargetInvocationException e)
         {

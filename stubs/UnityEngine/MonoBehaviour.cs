@@ -37,9 +37,7 @@ namespace UnityEngine
         // A new start of the program: no scene, no time passed, the saved PlayerPrefs read again.
         internal static void Boot()
         {
-            scripts.Clear();
-            started.Clear();
-            routines.Clear();
+            Unload();
             errors.Clear();
             time = 0;
             SceneManager.pending = null;
@@ -81,11 +79,17 @@ namespace UnityEngine
             if (scene != null)
             {
                 SceneManager.pending = null;
-                scripts.Clear();
-                started.Clear();
-                routines.Clear();
+                Unload();
             }
             return scene;
+        }
+
+        // Drops the scene's scripts and their coroutines.
+        static void Unload()
+        {
+            scripts.Clear();
+            started.Clear();
+            routines.Clear();
         }
 
         static bool Step(Routine routine)
