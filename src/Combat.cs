@@ -1916,7 +1916,7 @@ public class Combat : MonoBehaviour
                 }
 
                 // assemble value change
-                if (AssembleMonkeyNumber > deadcheck1)
+                if (AssembleMonkeyNumber > deadcheck2)
                 {
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber, 2);
                     AssembleMonkeyNumber--;
@@ -1939,7 +1939,7 @@ public class Combat : MonoBehaviour
                 j--;
 
                 // assemble value change
-                if (AssembleMonkeyNumber > deadcheck1)
+                if (AssembleMonkeyNumber > deadcheck3)
                 {
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber, 2);
                     AssembleMonkeyNumber--;
@@ -2043,7 +2043,7 @@ public class Combat : MonoBehaviour
                 }
 
                 // assemble value change
-                if (AssembleMonkeyNumber > deadcheck1)
+                if (AssembleMonkeyNumber > deadcheck2)
                 {
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber, 2);
                     AssembleMonkeyNumber--;
@@ -2066,7 +2066,7 @@ public class Combat : MonoBehaviour
                 j--;
 
                 // assemble value change
-                if (AssembleMonkeyNumber > deadcheck1)
+                if (AssembleMonkeyNumber > deadcheck3)
                 {
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber, 2);
                     AssembleMonkeyNumber--;

@@ -1504,8 +1504,7 @@ public class Combat2 : MonoBehaviour
                 {
                     deadcheck3=deadcheck3-1;
                 }
-                // This comparison uses deadcheck1 in all three branches, not the slot that fell.
-                if(AssembleMonkeyNumber>deadcheck1)
+                if(AssembleMonkeyNumber>deadcheck2)
                 {
                         PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber , 2);
                         AssembleMonkeyNumber= AssembleMonkeyNumber - 1;
@@ -1523,7 +1522,7 @@ public class Combat2 : MonoBehaviour
                     Element[x] = Element[x+1];
                 }
                 j = j-1;
-                if(AssembleMonkeyNumber>deadcheck1)
+                if(AssembleMonkeyNumber>deadcheck3)
                 {
                         PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber , 2);
                         AssembleMonkeyNumber= AssembleMonkeyNumber - 1;
@@ -1614,7 +1613,7 @@ public class Combat2 : MonoBehaviour
                     deadcheck3=deadcheck3-1;
                 }
                 // Only here does the update also require AssembleStatus to equal 1.
-                if(AssembleMonkeyNumber>deadcheck1 && AssembleCheck == 1)
+                if(AssembleMonkeyNumber>deadcheck2 && AssembleCheck == 1)
                 {
                     PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber , 2);
                     AssembleMonkeyNumber= AssembleMonkeyNumber - 1;
@@ -1632,7 +1631,7 @@ public class Combat2 : MonoBehaviour
                     Element[x] = Element[x+1];
                 }
                 j = j-1;
-                if(AssembleMonkeyNumber>deadcheck1)
+                if(AssembleMonkeyNumber>deadcheck3)
                 {
                         PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber , 2);
                         AssembleMonkeyNumber= AssembleMonkeyNumber - 1;

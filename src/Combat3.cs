@@ -1268,7 +1268,7 @@ IEnumerator SPAttackturn()
                 if (deadcheck2 < deadcheck3){
                     deadcheck3 = deadcheck3 - 1;
                 }
-                if (AssembleMonkeyNumber > deadcheck1){
+                if (AssembleMonkeyNumber > deadcheck2){
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber,2);
                     AssembleMonkeyNumber = AssembleMonkeyNumber - 1;
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber,1);
@@ -1286,7 +1286,7 @@ IEnumerator SPAttackturn()
 
                 }
                 j--;
-                if (AssembleMonkeyNumber > deadcheck1){
+                if (AssembleMonkeyNumber > deadcheck3){
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber,2);
                     AssembleMonkeyNumber = AssembleMonkeyNumber - 1;
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber,1);
@@ -1371,7 +1371,7 @@ IEnumerator SPAttackturn()
                     deadcheck3 = deadcheck3 - 1;
                 }
                 // In this branch the assemble keys move only when the saved "AssembleStatus" is 1.
-                if (AssembleMonkeyNumber > deadcheck1 && AssembleCheck == 1){
+                if (AssembleMonkeyNumber > deadcheck2 && AssembleCheck == 1){
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber,2);
                     AssembleMonkeyNumber = AssembleMonkeyNumber - 1;
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber,1);
@@ -1388,7 +1388,7 @@ IEnumerator SPAttackturn()
                     x++;
                 }
                 j--;
-                if (AssembleMonkeyNumber > deadcheck1){
+                if (AssembleMonkeyNumber > deadcheck3){
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber,2);
                     AssembleMonkeyNumber = AssembleMonkeyNumber - 1;
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber,1);

@@ -1634,8 +1634,7 @@ public class Combat4 : MonoBehaviour
                 {
                     deadcheck3--;
                 }
-                // This test compares against deadcheck1 even for slot 2.
-                if (AssembleMonkeyNumber > deadcheck1)
+                if (AssembleMonkeyNumber > deadcheck2)
                 {
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber, 2);
                     AssembleMonkeyNumber--;
@@ -1657,7 +1656,7 @@ public class Combat4 : MonoBehaviour
 
                 --j;
 
-                if (AssembleMonkeyNumber > deadcheck1)
+                if (AssembleMonkeyNumber > deadcheck3)
                 {
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber, 2);
                     AssembleMonkeyNumber--;
@@ -1764,7 +1763,7 @@ public class Combat4 : MonoBehaviour
                     deadcheck3--;
                 }
                 // Only this branch also needs AssembleStatus to be 1 before it moves the marker.
-                if (AssembleMonkeyNumber > deadcheck1 && AssembleCheck == 1)
+                if (AssembleMonkeyNumber > deadcheck2 && AssembleCheck == 1)
                 {
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber, 2);
                     AssembleMonkeyNumber--;
@@ -1785,7 +1784,7 @@ public class Combat4 : MonoBehaviour
                     x++;
                 }
                 j--;
-                if (AssembleMonkeyNumber > deadcheck1)
+                if (AssembleMonkeyNumber > deadcheck3)
                 {
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber, 2);
                     AssembleMonkeyNumber--;

@@ -1252,7 +1252,7 @@ public class Combat5 : MonoBehaviour
             if(deadcheck2 < deadcheck3) {
                 deadcheck3--;
             }
-            if(AssembleMonkeyNumber > deadcheck1) {
+            if(AssembleMonkeyNumber > deadcheck2) {
                 PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber,2);
                 AssembleMonkeyNumber -= 1;
                 PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber,1);
@@ -1267,7 +1267,7 @@ public class Combat5 : MonoBehaviour
                 Element[x] = Element[x+1];
             }
             j--;
-            if(AssembleMonkeyNumber > deadcheck1) {
+            if(AssembleMonkeyNumber > deadcheck3) {
                 PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber,2);
                 AssembleMonkeyNumber -= 1;
                 PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber,1);
@@ -1337,7 +1337,7 @@ public class Combat5 : MonoBehaviour
                     deadcheck3--;
                 }
                 // In this branch the marker steps back only when AssembleStatus is 1.
-                if(AssembleMonkeyNumber > deadcheck1 && AssembleCheck == 1) {
+                if(AssembleMonkeyNumber > deadcheck2 && AssembleCheck == 1) {
                     PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber,2);
                     AssembleMonkeyNumber -= 1;
                     PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber,1);
@@ -1353,7 +1353,7 @@ public class Combat5 : MonoBehaviour
 
                 }
                 j--;
-                if(AssembleMonkeyNumber > deadcheck1) {
+                if(AssembleMonkeyNumber > deadcheck3) {
                     PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber,2);
                     AssembleMonkeyNumber -= 1;
                     PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber,1);

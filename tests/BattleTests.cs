@@ -13,8 +13,12 @@ public class BattleTests : GameTest
     /// picks the given roster slots for it on Main and returns the host on the battle.
     /// </summary>
     static Host Battle(int stage, int[] picks, params (int str, int def, int hp, int element)[] monkeys)
+        => Battle(stage, picks, new (string, int)[0], monkeys);
+
+    /// <summary>The same, with more keys in the save.</summary>
+    static Host Battle(int stage, int[] picks, (string, int)[] more, params (int str, int def, int hp, int element)[] monkeys)
     {
-        var save = new List<(string, int)> { ("MonkeyCount", monkeys.Length), ("Stageprogress", stage), ("Deadline", 50) };
+        var save = new List<(string, int)>(more) { ("MonkeyCount", monkeys.Length), ("Stageprogress", stage), ("Deadline", 50) };
         for (int i = 0; i < monkeys.Length; i++)
         {
             save.Add(("StatMonkeySTR" + i, monkeys[i].str));
@@ -142,6 +146,30 @@ public class BattleTests : GameTest
 
         Assert.Equal("Main", host.SceneName);
         AssertRoster(3, 4, 5, 6, 7, 8, 9);
+    }
+
+    [Theory]
+    [MemberData(nameof(Stages))]
+    public void TheMonkeyOnATripStaysMarkedWhenTheFightersBesideItFall(int stage)
+    {
+        (string, int)[] trip = { ("AssembleStatus", 1), ("AssembleMonkeyNumber", 2), ("Assemble2", 1), ("DayCountK", 2) };
+        var monkeys = new[] { Weak, (21, 10, 10, 0), (22, 10, 10, 0), Weak, Strong };
+        foreach (string end in new[] { "Clear_Stage", "Lose_Stage" })
+        {
+            Host host = Battle(stage, new[] { 0, 3, 4 }, trip, monkeys);
+            Fight(host);
+            Press(host, end);
+
+            host = Restart();
+            Assert.Equal(1, PlayerPrefs.GetInt("AssembleMonkeyNumber"));
+            for (int slot = 0; slot < PlayerPrefs.GetInt("MonkeyCount"); slot++, Press(host, "Next_Page"))
+            {
+                Assert.StartsWith("STR : " + (slot == 0 ? 21 : slot == 1 ? 22 : 500), host.Text("MonkeyStat"));
+                Assert.Equal(slot == 1, host.Shown("Busy"));
+                Assert.Equal(slot == 1 ? 1 : 2, PlayerPrefs.GetInt("Assemble" + slot));
+            }
+            monkeys[4] = Weak;
+        }
     }
 
     [Fact]
