@@ -214,7 +214,7 @@ public class BattleTests : GameTest
     }
 
     [Fact]
-    public void StageFourFireHitsLizardTwoAsTheSiblingsDo()
+    public void StageFourSpecialsHitAsTheSiblingsDo()
     {
         Host host = Battle(4, new[] { 0, 1, 2 }, (18, 100, 100, 1), Strong, (0, 100, 100, 0));
         Press(host, "AttackBT", "AttackBT", "AttackBT");
@@ -229,6 +229,12 @@ public class BattleTests : GameTest
         Press(host, "AttackBT", "SP_AttackBT");
 
         Assert.Equal(51, host.Slider("LizardHP2").value);
+
+        host = Battle(4, new[] { 0, 1, 2 }, (0, 100, 100, 0), (10, 100, 100, 3), Strong);
+
+        Press(host, "AttackBT", "SP_AttackBT");
+
+        Assert.Equal(58, host.Slider("LizardHP1").value);
     }
 
     [Fact]
