@@ -536,7 +536,7 @@ public class Combat5 : MonoBehaviour
                 }
                 else if(LizardHP[1] > 0) {
                     damagetake = LizardHP[1];
-                    if((2*Monkey1STR) <= LizardDEF[0]) {
+                    if((2*Monkey1STR) <= LizardDEF[1]) {
                         LizardHP[1] -= 1;
                         LizardHP2.value = LizardHP[1];
                     }
