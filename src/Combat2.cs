@@ -134,12 +134,12 @@ public class Combat2 : MonoBehaviour
         LizardHP[2]=21;
         // maxValue is set before value, so the full HP value is not clamped by a smaller default
         // maximum.
-        LizardHP1.maxValue = (float)LizardHP[0];
-        LizardHP1.value =(float)LizardHP[0];
-        LizardHP2.maxValue = (float)LizardHP[1];
-        LizardHP2.value =(float)LizardHP[1];
-        LizardHP3.maxValue = (float)LizardHP[2];
-        LizardHP3.value =(float)LizardHP[2];
+        LizardHP1.maxValue = LizardHP[0];
+        LizardHP1.value = LizardHP[0];
+        LizardHP2.maxValue = LizardHP[1];
+        LizardHP2.value = LizardHP[1];
+        LizardHP3.maxValue = LizardHP[2];
+        LizardHP3.value = LizardHP[2];
         // The battle stats for the three fielded monkeys come from separate keys. A missing key
         // gives 0, which leaves that monkey dead from the start.
         Monkey1STR = PlayerPrefs.GetInt("Monkey01STR",0);
@@ -151,12 +151,12 @@ public class Combat2 : MonoBehaviour
         Monkey1HP = PlayerPrefs.GetInt("Monkey01HP",0);
         Monkey2HP = PlayerPrefs.GetInt("Monkey02HP",0);
         Monkey3HP = PlayerPrefs.GetInt("Monkey03HP",0);
-        MonkeyHP1.maxValue = (float)Monkey1HP;
-        MonkeyHP1.value =(float)Monkey1HP;
-        MonkeyHP2.maxValue = (float)Monkey2HP;
-        MonkeyHP2.value =(float)Monkey2HP;
-        MonkeyHP3.maxValue = (float)Monkey3HP;
-        MonkeyHP3.value =(float)Monkey3HP;
+        MonkeyHP1.maxValue = Monkey1HP;
+        MonkeyHP1.value = Monkey1HP;
+        MonkeyHP2.maxValue = Monkey2HP;
+        MonkeyHP2.value = Monkey2HP;
+        MonkeyHP3.maxValue = Monkey3HP;
+        MonkeyHP3.value = Monkey3HP;
         // Missing keys start the save on day 1, with 3 actions and 3 monkeys.
         Day=PlayerPrefs.GetInt("Days",1);
         Action=PlayerPrefs.GetInt("ActionCounts",3);
@@ -166,15 +166,15 @@ public class Combat2 : MonoBehaviour
         // Only the first j roster entries are read. A missing stat key defaults to 10.
         for(x=0;x<j;x++)
         {
-            STR[x] = PlayerPrefs.GetInt("StatMonkeySTR"+x.ToString(),10);
-            DEF[x] = PlayerPrefs.GetInt("StatMonkeyDEF"+x.ToString(),10);
-            HP[x] = PlayerPrefs.GetInt("StatMonkeyHP"+x.ToString(),10);
+            STR[x] = PlayerPrefs.GetInt("StatMonkeySTR"+x,10);
+            DEF[x] = PlayerPrefs.GetInt("StatMonkeyDEF"+x,10);
+            HP[x] = PlayerPrefs.GetInt("StatMonkeyHP"+x,10);
         }
         // Elements are read for all ten slots, whatever the roster size, and a missing entry means
         // no element (0).
         for(x=0;x<10;x++)
         {
-            Element[x] = PlayerPrefs.GetInt("Element"+x.ToString(),0);
+            Element[x] = PlayerPrefs.GetInt("Element"+x,0);
         }
         deadcheck1 = PlayerPrefs.GetInt("DeadCheck1",10);
         deadcheck2 = PlayerPrefs.GetInt("DeadCheck2",10);
@@ -229,7 +229,7 @@ public class Combat2 : MonoBehaviour
                         LizardHP[0] -= Monkey1STR-LizardDEF[0];
                             if (LizardHP[0] > 0) // turn 1 do attack when Check Lizard1 life after attack above 0
                             {
-                                LizardHP1.value=(float)LizardHP[0];
+                                LizardHP1.value=LizardHP[0];
                             }
                             else if(LizardHP[0]<=0) // turn 1 do attack when Check Lizard1 life after attack below 0
                             {
@@ -252,7 +252,7 @@ public class Combat2 : MonoBehaviour
                         LizardHP[1] -= Monkey1STR-LizardDEF[1];
                             if (LizardHP[1] > 0) // turn 1 do attack when Check Lizard2 life after attack above 0
                             {
-                                LizardHP2.value=(float)LizardHP[1];
+                                LizardHP2.value=LizardHP[1];
                             }
                             else if(LizardHP[1]<=0) // turn 1 do attack when Check Lizard2 life after attack below 0
                             {
@@ -272,7 +272,7 @@ public class Combat2 : MonoBehaviour
                         LizardHP[2] -= Monkey1STR-LizardDEF[2];
                             if (LizardHP[2] > 0) // turn 1 do attack when Check Lizard3 life after attack above 0
                             {
-                                LizardHP3.value=(float)LizardHP[2];
+                                LizardHP3.value=LizardHP[2];
                             }
                             else if(LizardHP[2]<=0) // turn 1 do attack when Check Lizard3 life after attack below 0
                             {
@@ -306,7 +306,7 @@ public class Combat2 : MonoBehaviour
                         LizardHP[0] -= Monkey2STR-LizardDEF[0];
                             if (LizardHP[0] > 0)// turn 2 do attack when Check Lizard1 life after attack above 0
                             {
-                                LizardHP1.value=(float)LizardHP[0];
+                                LizardHP1.value=LizardHP[0];
                             }
                             else if(LizardHP[0]<=0)// turn 2 do attack when Check Lizard1 life after attack below 0
                             {
@@ -326,7 +326,7 @@ public class Combat2 : MonoBehaviour
                             LizardHP[1] -= Monkey2STR-LizardDEF[1];
                             if (LizardHP[1] > 0)// turn 2 do attack when Check Lizard2 life after attack above 0
                             {
-                                LizardHP2.value=(float)LizardHP[1];
+                                LizardHP2.value=LizardHP[1];
                             }
                             else if(LizardHP[1]<=0)// turn 2 do attack when Check Lizard2 life after attack below 0
                             {
@@ -346,7 +346,7 @@ public class Combat2 : MonoBehaviour
                         LizardHP[2] -= Monkey2STR-LizardDEF[2];
                             if (LizardHP[2] > 0)// turn 2 do attack when Check Lizard3 life after attack above 0
                             {
-                                LizardHP3.value=(float)LizardHP[2];
+                                LizardHP3.value=LizardHP[2];
                             }
                             else if(LizardHP[2]<=0)// turn 2 do attack when Check Lizard3 life after attack below 0
                             {
@@ -379,7 +379,7 @@ public class Combat2 : MonoBehaviour
                         LizardHP[0] -= Monkey3STR-LizardDEF[0];
                             if (LizardHP[0] > 0)// turn 3 do attack when Check Lizard1 life after attack above 0
                             {
-                                LizardHP1.value=(float)LizardHP[0];
+                                LizardHP1.value=LizardHP[0];
                             }
                             else if(LizardHP[0]<=0)// turn 3 do attack when Check Lizard1 life after attack below 0
                             {
@@ -399,7 +399,7 @@ public class Combat2 : MonoBehaviour
                         LizardHP[1] -= Monkey3STR-LizardDEF[1];
                             if (LizardHP[1] > 0)// turn 3 do attack when Check Lizard2 life after attack above 0
                             {
-                                LizardHP2.value=(float)LizardHP[1];
+                                LizardHP2.value=LizardHP[1];
                             }
                             else if(LizardHP[1]<=0)// turn 3 do attack when Check Lizard2 life after attack below 0
                             {
@@ -419,7 +419,7 @@ public class Combat2 : MonoBehaviour
                         LizardHP[2] -= Monkey3STR-LizardDEF[2];
                             if (LizardHP[2] > 0)// turn 3 do attack when Check Lizard3 life after attack above 0
                             {
-                                LizardHP3.value=(float)LizardHP[2];
+                                LizardHP3.value=LizardHP[2];
                             }
                             else if(LizardHP[2]<=0)// turn 3 do attack when Check Lizard3 life after attack below 0
                             {
@@ -496,14 +496,14 @@ public class Combat2 : MonoBehaviour
                         if (LizardSTR[Enemyorder] <= Monkey1DEF) // Enemy Attack Monkey 1 if LizardSTR Same or lower than Monkey1DEF
                         {
                             Monkey1HP--;
-                            MonkeyHP1.value=(float)Monkey1HP;
+                            MonkeyHP1.value=Monkey1HP;
                         }
                         else
                         {
                             Monkey1HP -= LizardSTR[Enemyorder]-Monkey1DEF;
                             if (Monkey1HP > 0) // Enemy Attack Monkey 1 still Alive after Getting attack
                             {
-                                MonkeyHP1.value=(float)Monkey1HP;
+                                MonkeyHP1.value=Monkey1HP;
                             }
                             else // Enemy Attack Monkey 1 lose your life!
                             {
@@ -519,14 +519,14 @@ public class Combat2 : MonoBehaviour
                         if (LizardSTR[Enemyorder] <= Monkey2DEF)// Enemy Attack Monkey 2 if LizardSTR Same or lower than Monkey2DEF
                         {
                             Monkey2HP--;
-                            MonkeyHP2.value=(float)Monkey2HP;
+                            MonkeyHP2.value=Monkey2HP;
                         }
                         else
                         {
                             Monkey2HP -= LizardSTR[Enemyorder]-Monkey2DEF;
                             if (Monkey2HP > 0)// Enemy Attack Monkey 2 still Alive after Getting attack
                             {
-                                MonkeyHP2.value=(float)Monkey2HP;
+                                MonkeyHP2.value=Monkey2HP;
                             }
                             else// Enemy Attack Monkey 2 lose your life!
                             {
@@ -540,14 +540,14 @@ public class Combat2 : MonoBehaviour
                         if (LizardSTR[Enemyorder] <= Monkey3DEF)// Enemy Attack Monkey 3 if LizardSTR Same or lower than Monkey3DEF
                         {
                             Monkey3HP--;
-                            MonkeyHP3.value=(float)Monkey3HP;
+                            MonkeyHP3.value=Monkey3HP;
                         }
                         else
                         {
                             Monkey3HP -= LizardSTR[Enemyorder]-Monkey3DEF;
                             if (Monkey3HP > 0)// Enemy Attack Monkey 3 still Alive after Getting attack
                             {
-                                MonkeyHP3.value=(float)Monkey3HP;
+                                MonkeyHP3.value=Monkey3HP;
                             }
                             else// Enemy Attack Monkey 3 lose your life!
                             {
@@ -606,7 +606,7 @@ public class Combat2 : MonoBehaviour
                     if(0.5*Monkey1STR <= LizardDEF[0]) // Check Damage
                     {
                         LizardHP[0]--;
-                        LizardHP1.value=(float)LizardHP[0];
+                        LizardHP1.value=LizardHP[0];
                     }
                     else // Big banana Bomb to every Lizard
                     {
@@ -619,15 +619,15 @@ public class Combat2 : MonoBehaviour
                         // splash never touches it.
                         LizardHP[1]--;
                         LizardHP[2]--;
-                        LizardHP2.value=(float)LizardHP[1];
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP2.value=LizardHP[1];
+                        LizardHP3.value=LizardHP[2];
                         // The (int) cast truncates toward zero. A remainder of 18.5 becomes 18,
                         // and -0.5 becomes 0, which still counts as a kill under the <= 0 test
                         // below.
                         LizardHP[0] = (int)damagetake;
                         if(LizardHP[0]>0) // Attack Lizard1 and Lizard1 still Alive
                         {
-                            LizardHP1.value=(float)LizardHP[0];
+                            LizardHP1.value=LizardHP[0];
                         }
                         else if(LizardHP[0]<=0) // Attack Lizard1 and Lizard1 lose your life!
                         {
@@ -642,7 +642,7 @@ public class Combat2 : MonoBehaviour
                     if(0.5*Monkey1STR <= LizardDEF[1]) 
                     {
                         LizardHP[1]--;
-                        LizardHP2.value=(float)LizardHP[1];
+                        LizardHP2.value=LizardHP[1];
                     }
                     else // Big banana Bomb to every Lizard
                     {
@@ -650,11 +650,11 @@ public class Combat2 : MonoBehaviour
                         // of it are already down.
                         damagetake = damagetake-(0.5*Monkey1STR-LizardDEF[1]);
                         LizardHP[2]--;
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP3.value=LizardHP[2];
                         LizardHP[1] = (int)damagetake;
                         if(LizardHP[1]>0) // Attack Lizard2 and Lizard2 still Alive
                         {
-                            LizardHP2.value=(float)LizardHP[1];
+                            LizardHP2.value=LizardHP[1];
                         }
                         else if(LizardHP[1]<=0) // Attack Lizard2 and Lizard2 lose your life!
                         {
@@ -669,7 +669,7 @@ public class Combat2 : MonoBehaviour
                     if(0.5*Monkey1STR <= LizardDEF[2]) 
                         {
                             LizardHP[2]--;
-                            LizardHP3.value=(float)LizardHP[2];
+                            LizardHP3.value=LizardHP[2];
                         }
                         else // Big banana Bomb to every Lizard
                         {
@@ -678,7 +678,7 @@ public class Combat2 : MonoBehaviour
                             LizardHP[2] = (int)damagetake;
                             if(LizardHP[2]>0) // Attack Lizard3 and Lizard3 still Alive
                             {
-                                LizardHP3.value=(float)LizardHP[2];
+                                LizardHP3.value=LizardHP[2];
                             }
                             else if(LizardHP[2]<=0) // Attack Lizard3 and Lizard3 lose your life!
                             {
@@ -707,19 +707,19 @@ public class Combat2 : MonoBehaviour
                     if(1.25*Monkey1STR <= LizardDEF[0]) // Check Damage
                         {
                             LizardHP[0]--;
-                            LizardHP1.value=(float)LizardHP[0];
+                            LizardHP1.value=LizardHP[0];
                         }
                         else
                         {
                             damagetake = damagetake-(1.25*Monkey1STR-LizardDEF[0]);
                             LizardHP[1]--;
                             LizardHP[2]--;
-                            LizardHP2.value=(float)LizardHP[1];
-                            LizardHP3.value=(float)LizardHP[2];
+                            LizardHP2.value=LizardHP[1];
+                            LizardHP3.value=LizardHP[2];
                             LizardHP[0] = (int)damagetake;
                             if(LizardHP[0]>0) // Attack Lizard1 and Lizard1 still Alive
                             {
-                                LizardHP1.value=(float)LizardHP[0];
+                                LizardHP1.value=LizardHP[0];
                             }
                             else if(LizardHP[0]<=0) // Attack Lizard1 and Lizard1 lose your life!
                             {
@@ -742,10 +742,10 @@ public class Combat2 : MonoBehaviour
                     {
                         LizardHP[1] = LizardHP[1]-(2*Monkey1STR-LizardDEF[1]);
                         LizardHP[2]--;
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP3.value=LizardHP[2];
                         if(LizardHP[1]>0) // Attack Lizard2 and Lizard2 still Alive
                         {
-                            LizardHP2.value=(float)LizardHP[1];
+                            LizardHP2.value=LizardHP[1];
                         }
                         else if(LizardHP[1]<=0) // Attack Lizard2 and Lizard2 lose your life!
                         {
@@ -765,7 +765,7 @@ public class Combat2 : MonoBehaviour
                         LizardHP[2] = LizardHP[2]-(2*Monkey1STR-LizardDEF[2]);
                         if(LizardHP[2]>0) // Attack Lizard3 and Lizard3 still Alive
                         {
-                            LizardHP3.value=(float)LizardHP[2];
+                            LizardHP3.value=LizardHP[2];
                         }
                         else if(LizardHP[2]<=0) // Attack Lizard3 and Lizard3 lose your life!
                         {
@@ -792,19 +792,19 @@ public class Combat2 : MonoBehaviour
                     if(2*Monkey1STR <= LizardDEF[0]) // Check Damage
                     {
                         LizardHP[0]--;
-                        LizardHP1.value=(float)LizardHP[0];
+                        LizardHP1.value=LizardHP[0];
                     }
                     else
                     {
                         damagetake = damagetake-(2*Monkey1STR-LizardDEF[0]);
                         LizardHP[1]--;
                         LizardHP[2]--;
-                        LizardHP2.value=(float)LizardHP[1];
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP2.value=LizardHP[1];
+                        LizardHP3.value=LizardHP[2];
                         LizardHP[0] = (int)damagetake;
                         if(LizardHP[0]>0) // Attack Lizard1 and Lizard1 still Alive
                         {
-                            LizardHP1.value=(float)LizardHP[0];
+                            LizardHP1.value=LizardHP[0];
                         }
                         else if(LizardHP[0]<=0) // Attack Lizard1 and Lizard1 lose your life!
                         {
@@ -821,17 +821,17 @@ public class Combat2 : MonoBehaviour
                     if(1.25*Monkey1STR <= LizardDEF[1]) // Check Damage
                     {
                         LizardHP[1]--;
-                        LizardHP2.value=(float)LizardHP[1];
+                        LizardHP2.value=LizardHP[1];
                     }
                     else
                     {
                         damagetake = damagetake-(1.25*Monkey1STR-LizardDEF[1]);
                         LizardHP[2]--;
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP3.value=LizardHP[2];
                         LizardHP[1] = (int)damagetake;
                         if(LizardHP[1]>0) // Attack Lizard2 and Lizard2 still Alive
                         {
-                            LizardHP2.value=(float)LizardHP[1];
+                            LizardHP2.value=LizardHP[1];
                         }
                         else if(LizardHP[1]<=0) // Attack Lizard2 and Lizard2 lose your life!
                         {
@@ -846,7 +846,7 @@ public class Combat2 : MonoBehaviour
                     if(1.25*Monkey1STR <= LizardDEF[2]) // Check Damage
                     {
                         LizardHP[2]--;
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP3.value=LizardHP[2];
                     }
                     else
                     {
@@ -854,7 +854,7 @@ public class Combat2 : MonoBehaviour
                         LizardHP[2] = (int)damagetake;
                         if(LizardHP[2]>0) // Attack Lizard3 and Lizard3 still Alive
                         {
-                            LizardHP3.value=(float)LizardHP[2];
+                            LizardHP3.value=LizardHP[2];
                         }
                         else if(LizardHP[2]<=0) // Attack Lizard3 and Lizard3 lose your life!
                         {
@@ -889,19 +889,19 @@ public class Combat2 : MonoBehaviour
                     if(0.5*Monkey2STR <= LizardDEF[0]) // Check Damage
                     {
                         LizardHP[0]--;
-                        LizardHP1.value=(float)LizardHP[0];
+                        LizardHP1.value=LizardHP[0];
                     }
                     else // Big banana Bomb to every Lizards
                     {
                         damagetake = damagetake-(0.5*Monkey2STR-LizardDEF[0]);
                         LizardHP[1]--;
                         LizardHP[2]--;
-                        LizardHP2.value=(float)LizardHP[1];
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP2.value=LizardHP[1];
+                        LizardHP3.value=LizardHP[2];
                         LizardHP[0] = (int)damagetake;
                         if(LizardHP[0]>0) // Attack Lizard1 and Lizard1 still Alive
                         {
-                            LizardHP1.value=(float)LizardHP[0];
+                            LizardHP1.value=LizardHP[0];
                         }
                         else if(LizardHP[0]<=0) // Attack Lizard1 and Lizard1 lose your life!
                         {
@@ -916,17 +916,17 @@ public class Combat2 : MonoBehaviour
                     if(0.5*Monkey2STR <= LizardDEF[1]) 
                     {
                         LizardHP[1]--;
-                        LizardHP2.value=(float)LizardHP[1];
+                        LizardHP2.value=LizardHP[1];
                     }
                     else // Big banana Bomb to every Lizards
                     {
                         damagetake = damagetake-(0.5*Monkey2STR-LizardDEF[1]);
                         LizardHP[2]--;
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP3.value=LizardHP[2];
                         LizardHP[1] = (int)damagetake;
                         if(LizardHP[1]>0) // Attack Lizard2 and Lizard2 still Alive
                         {
-                            LizardHP2.value=(float)LizardHP[1];
+                            LizardHP2.value=LizardHP[1];
                         }
                         else if(LizardHP[1]<=0) // Attack Lizard2 and Lizard2 lose your life!
                         {
@@ -941,7 +941,7 @@ public class Combat2 : MonoBehaviour
                     if(0.5*Monkey2STR <= LizardDEF[2]) 
                     {
                         LizardHP[2]--;
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP3.value=LizardHP[2];
                     }
                     else // Big banana Bomb to every Lizards
                     {
@@ -949,7 +949,7 @@ public class Combat2 : MonoBehaviour
                         LizardHP[2] = (int)damagetake;
                         if(LizardHP[2]>0) // Attack Lizard3 and Lizard3 still Alive
                         {
-                            LizardHP3.value=(float)LizardHP[2];
+                            LizardHP3.value=LizardHP[2];
                         }
                         else if(LizardHP[2]<=0) // Attack Lizard3 and Lizard3 lose your life!
                         {
@@ -974,19 +974,19 @@ public class Combat2 : MonoBehaviour
                     if(1.25*Monkey2STR <= LizardDEF[0]) // Check Damage
                         {
                             LizardHP[0]--;
-                            LizardHP1.value=(float)LizardHP[0];
+                            LizardHP1.value=LizardHP[0];
                         }
                         else
                         {
                             damagetake = damagetake-(1.25*Monkey2STR-LizardDEF[0]);
                             LizardHP[1]--;
                             LizardHP[2]--;
-                            LizardHP2.value=(float)LizardHP[1];
-                            LizardHP3.value=(float)LizardHP[2];
+                            LizardHP2.value=LizardHP[1];
+                            LizardHP3.value=LizardHP[2];
                             LizardHP[0] = (int)damagetake;
                             if(LizardHP[0]>0)// Attack Lizard1 and Lizard1 still Alive
                             {
-                                LizardHP1.value=(float)LizardHP[0];
+                                LizardHP1.value=LizardHP[0];
                             }
                             else if(LizardHP[0]<=0)// Attack Lizard1 and Lizard1 lose your life!
                             {
@@ -1005,10 +1005,10 @@ public class Combat2 : MonoBehaviour
                     {
                         LizardHP[1] = LizardHP[1]-(2*Monkey2STR-LizardDEF[1]);
                         LizardHP[2]--;
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP3.value=LizardHP[2];
                         if(LizardHP[1]>0) // Attack Lizard2 and Lizard2 still Alive
                         {
-                            LizardHP2.value=(float)LizardHP[1];
+                            LizardHP2.value=LizardHP[1];
                         }
                         else if(LizardHP[1]<=0) // Attack Lizard2 and Lizard2 lose your life!
                         {
@@ -1028,7 +1028,7 @@ public class Combat2 : MonoBehaviour
                         LizardHP[2] = LizardHP[2]-(2*Monkey2STR-LizardDEF[2]);
                         if(LizardHP[2]>0)// Attack Lizard3 and Lizard3 still Alive
                         {
-                            LizardHP3.value=(float)LizardHP[2];
+                            LizardHP3.value=LizardHP[2];
                         }
                         else if(LizardHP[2]<=0)// Attack Lizard3 and Lizard3 lose your life!
                         {
@@ -1054,19 +1054,19 @@ public class Combat2 : MonoBehaviour
                     if(2*Monkey2STR <= LizardDEF[0]) // Check Damage
                     {
                         LizardHP[0]--;
-                        LizardHP1.value=(float)LizardHP[0];
+                        LizardHP1.value=LizardHP[0];
                     }
                     else
                     {
                         damagetake = damagetake-(2*Monkey2STR-LizardDEF[0]);
                         LizardHP[1]--;
                         LizardHP[2]--;
-                        LizardHP2.value=(float)LizardHP[1];
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP2.value=LizardHP[1];
+                        LizardHP3.value=LizardHP[2];
                         LizardHP[0] = (int)damagetake;
                         if(LizardHP[0]>0) // Attack Lizard1 and Lizard1 still Alive
                         {
-                            LizardHP1.value=(float)LizardHP[0];
+                            LizardHP1.value=LizardHP[0];
                         }
                         else if(LizardHP[0]<=0) // Attack Lizard1 and Lizard1 lose your life!
                         {
@@ -1081,17 +1081,17 @@ public class Combat2 : MonoBehaviour
                     if(1.25*Monkey2STR <= LizardDEF[1]) // Check Damage
                     {
                         LizardHP[1]--;
-                        LizardHP2.value=(float)LizardHP[1];
+                        LizardHP2.value=LizardHP[1];
                     }
                     else
                     {
                         damagetake = damagetake-(1.25*Monkey2STR-LizardDEF[1]);
                         LizardHP[2]--;
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP3.value=LizardHP[2];
                         LizardHP[1] = (int)damagetake;
                         if(LizardHP[1]>0) // Attack Lizard2 and Lizard2 still Alive
                         {
-                            LizardHP2.value=(float)LizardHP[1];
+                            LizardHP2.value=LizardHP[1];
                         }
                         else if(LizardHP[1]<=0) // Attack Lizard2 and Lizard2 lose your life!
                         {
@@ -1106,7 +1106,7 @@ public class Combat2 : MonoBehaviour
                     if(1.25*Monkey2STR <= LizardDEF[2]) // Check Damage
                     {
                         LizardHP[2]--;
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP3.value=LizardHP[2];
                     }
                     else
                     {
@@ -1114,7 +1114,7 @@ public class Combat2 : MonoBehaviour
                         LizardHP[2] = (int)damagetake;
                         if(LizardHP[2]>0) // Attack Lizard3 and Lizard3 still Alive
                         {
-                            LizardHP3.value=(float)LizardHP[2];
+                            LizardHP3.value=LizardHP[2];
                         }
                         else if(LizardHP[2]<=0) // Attack Lizard3 and Lizard3 lose your life!
                         {
@@ -1148,19 +1148,19 @@ public class Combat2 : MonoBehaviour
                     if(0.5*Monkey3STR <= LizardDEF[0]) // Check Damage
                     {
                         LizardHP[0]--;
-                        LizardHP1.value=(float)LizardHP[0];
+                        LizardHP1.value=LizardHP[0];
                     }
                     else // Big banana Bomb to every Lizards
                     {
                         damagetake = damagetake-(0.5*Monkey3STR-LizardDEF[0]);
                         LizardHP[1]--;
                         LizardHP[2]--;
-                        LizardHP2.value=(float)LizardHP[1];
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP2.value=LizardHP[1];
+                        LizardHP3.value=LizardHP[2];
                         LizardHP[0] = (int)damagetake;
                         if(LizardHP[0]>0) // Attack Lizard1 and Lizard1 still Alive
                         {
-                            LizardHP1.value=(float)LizardHP[0];
+                            LizardHP1.value=LizardHP[0];
                         }
                         else if(LizardHP[0]<=0) // Attack Lizard1 and Lizard1 lose your life!
                         {
@@ -1175,17 +1175,17 @@ public class Combat2 : MonoBehaviour
                     if(0.5*Monkey3STR <= LizardDEF[1]) 
                     {
                         LizardHP[1]--;
-                        LizardHP2.value=(float)LizardHP[1];
+                        LizardHP2.value=LizardHP[1];
                     }
                     else // Big banana Bomb to every Lizards
                     {
                         damagetake = damagetake-(0.5*Monkey3STR-LizardDEF[1]);
                         LizardHP[2]--;
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP3.value=LizardHP[2];
                         LizardHP[1] = (int)damagetake;
                         if(LizardHP[1]>0) // Attack Lizard2 and Lizard2 still Alive
                         {
-                            LizardHP2.value=(float)LizardHP[1];
+                            LizardHP2.value=LizardHP[1];
                         }
                         else if(LizardHP[1]<=0) // Attack Lizard2 and Lizard2 lose your life!
                         {
@@ -1201,7 +1201,7 @@ public class Combat2 : MonoBehaviour
                         if(0.5*Monkey3STR <= LizardDEF[2]) 
                         {
                             LizardHP[2]--;
-                            LizardHP3.value=(float)LizardHP[2];
+                            LizardHP3.value=LizardHP[2];
                         }
                         else // Big banana Bomb to every Lizards
                         {
@@ -1209,7 +1209,7 @@ public class Combat2 : MonoBehaviour
                             LizardHP[2] = (int)damagetake;
                             if(LizardHP[2]>0) // Attack Lizard3 and Lizard3 still Alive
                             {
-                                LizardHP3.value=(float)LizardHP[2];
+                                LizardHP3.value=LizardHP[2];
                             }
                             else if(LizardHP[2]<=0) // Attack Lizard3 and Lizard3 lose your life!
                               {
@@ -1235,19 +1235,19 @@ public class Combat2 : MonoBehaviour
                     if(1.25*Monkey3STR <= LizardDEF[0]) // Check Damage
                     {
                         LizardHP[0]--;
-                        LizardHP1.value=(float)LizardHP[0];
+                        LizardHP1.value=LizardHP[0];
                     }
                     else
                     {
                         damagetake = damagetake-(1.25*Monkey3STR-LizardDEF[0]);
                         LizardHP[1]--;
                         LizardHP[2]--;
-                        LizardHP2.value=(float)LizardHP[1];
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP2.value=LizardHP[1];
+                        LizardHP3.value=LizardHP[2];
                         LizardHP[0] = (int)damagetake;
                         if(LizardHP[0]>0) // Attack Lizard1 and Lizard1 still Alive
                         {
-                            LizardHP1.value=(float)LizardHP[0];
+                            LizardHP1.value=LizardHP[0];
                         }
                         else if(LizardHP[0]<=0) // Attack Lizard1 and Lizard1 lose your life!
                         {
@@ -1266,10 +1266,10 @@ public class Combat2 : MonoBehaviour
                     {
                         LizardHP[1] = LizardHP[1]-(2*Monkey3STR-LizardDEF[1]);
                         LizardHP[2]--;
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP3.value=LizardHP[2];
                         if(LizardHP[1]>0) // Attack Lizard2 and Lizard2 still Alive
                         {
-                            LizardHP2.value=(float)LizardHP[1];
+                            LizardHP2.value=LizardHP[1];
                         }
                         else if(LizardHP[1]<=0) // Attack Lizard2 and Lizard2 lose your life!
                         {
@@ -1289,7 +1289,7 @@ public class Combat2 : MonoBehaviour
                         LizardHP[2] = LizardHP[2]-(2*Monkey3STR-LizardDEF[2]);
                         if(LizardHP[2]>0) // Attack Lizard3 and Lizard3 still Alive
                         {
-                            LizardHP3.value=(float)LizardHP[2];
+                            LizardHP3.value=LizardHP[2];
                         }
                         else if(LizardHP[2]<=0) // Attack Lizard3 and Lizard3 lose your life!
                         {
@@ -1314,19 +1314,19 @@ public class Combat2 : MonoBehaviour
                     if(2*Monkey3STR <= LizardDEF[0]) // Check Damage
                     {
                         LizardHP[0]--;
-                        LizardHP1.value=(float)LizardHP[0];
+                        LizardHP1.value=LizardHP[0];
                     }
                     else
                     {
                         damagetake = damagetake-(2*Monkey3STR-LizardDEF[0]);
                         LizardHP[1]--;
                         LizardHP[2]--;
-                        LizardHP2.value=(float)LizardHP[1];
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP2.value=LizardHP[1];
+                        LizardHP3.value=LizardHP[2];
                         LizardHP[0] = (int)damagetake;
                         if(LizardHP[0]>0) // Attack Lizard1 and Lizard1 still Alive
                         {
-                            LizardHP1.value=(float)LizardHP[0];
+                            LizardHP1.value=LizardHP[0];
                         }
                         else if(LizardHP[0]<=0) // Attack Lizard1 and Lizard1 lose your life!
                         {
@@ -1341,17 +1341,17 @@ public class Combat2 : MonoBehaviour
                     if(1.25*Monkey3STR <= LizardDEF[1]) // Check Damage
                     {
                         LizardHP[1]--;
-                        LizardHP2.value=(float)LizardHP[1];
+                        LizardHP2.value=LizardHP[1];
                     }
                     else
                     {
                         damagetake = damagetake-(1.25*Monkey3STR-LizardDEF[1]);
                         LizardHP[2]--;
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP3.value=LizardHP[2];
                         LizardHP[1] = (int)damagetake;
                         if(LizardHP[1]>0) // Attack Lizard2 and Lizard2 still Alive
                         {
-                            LizardHP2.value=(float)LizardHP[1];
+                            LizardHP2.value=LizardHP[1];
                         }
                         else if(LizardHP[1]<=0) // Attack Lizard2 and Lizard2 lose your life!
                         {
@@ -1368,7 +1368,7 @@ public class Combat2 : MonoBehaviour
                     if(1.25*Monkey3STR <= LizardDEF[2]) // Check Damage
                     {
                         LizardHP[2]--;
-                        LizardHP3.value=(float)LizardHP[2];
+                        LizardHP3.value=LizardHP[2];
                     }
                     else
                     {
@@ -1376,7 +1376,7 @@ public class Combat2 : MonoBehaviour
                         LizardHP[2] = (int)damagetake;
                         if(LizardHP[2]>0) // Attack Lizard3 and Lizard3 still Alive
                         {
-                            LizardHP3.value=(float)LizardHP[2];
+                            LizardHP3.value=LizardHP[2];
                         }
                         else if(LizardHP[2]<=0) // Attack Lizard3 and Lizard3 lose your life!
                         {
