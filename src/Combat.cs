@@ -244,11 +244,11 @@ public class Combat : MonoBehaviour
     // attack button
     public void AttackBT()
     {
-        StartCoroutine(ExampleCoroutine());
+        StartCoroutine(AttackTurn());
     }
 
     // normal attack coroutine
-    IEnumerator ExampleCoroutine()
+    IEnumerator AttackTurn()
     {
         // attacks
         if(MKorder == 1 && Monkey1HP > 0)
@@ -575,7 +575,7 @@ public class Combat : MonoBehaviour
             // The retried coroutine starts at once, before this one runs its own win check below.
             MKorder++;
             // attack
-            StartCoroutine(ExampleCoroutine());
+            StartCoroutine(AttackTurn());
         }
 
         // Monkey clear check

@@ -196,9 +196,9 @@ public class Combat2 : MonoBehaviour
     /// </summary>
     public void AttackBT()
     {
-        StartCoroutine(ExampleCoroutine());
+        StartCoroutine(AttackTurn());
     }
-    IEnumerator ExampleCoroutine()
+    IEnumerator AttackTurn()
     {
         // A normal attack acts only for the monkey whose turn it is, and only if that monkey is
         // still alive. Monkey HP comes from saved stats, so a missing key gives 0 HP and the
@@ -444,7 +444,7 @@ public class Combat2 : MonoBehaviour
                 // A dead monkey's turn is skipped by advancing MKorder and starting a fresh
                 // coroutine for the next monkey.
                 MKorder ++;
-                StartCoroutine(ExampleCoroutine());
+                StartCoroutine(AttackTurn());
             }
         // Victory is tested only on Lizard3, which is the last lizard the targeting reaches. The
         // buttons are hidden so the fight cannot continue behind the win screen.

@@ -168,7 +168,7 @@ public class Combat3 : MonoBehaviour
     /// which is why the attack hides the buttons while it runs.
     /// </summary>
     public void AttackBT(){
-        StartCoroutine(ExampleCoroutine());
+        StartCoroutine(AttackTurn());
     }
 
     /// <summary>
@@ -176,7 +176,7 @@ public class Combat3 : MonoBehaviour
     /// Monkeys 1 and 2 only move the turn on; monkey 3 also starts the lizards' reply and resets
     /// the turn to 1.
     /// </summary>
-    IEnumerator ExampleCoroutine()
+    IEnumerator AttackTurn()
     {
     // A monkey acts only while its HP is above zero. A fallen monkey drops to the final else,
     // which moves MKorder on and runs this coroutine again for the next monkey.
@@ -370,7 +370,7 @@ public class Combat3 : MonoBehaviour
         // A fallen monkey's turn is skipped by moving MKorder on and trying again. If MKorder
         // passes 3, no branch matches and this keeps counting up.
         MKorder = MKorder + 1;
-        StartCoroutine(ExampleCoroutine());
+        StartCoroutine(AttackTurn());
     }
     // Victory is judged on the third lizard's HP alone. The win screen hides the controls so no
     // further turns can start.

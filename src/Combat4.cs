@@ -187,10 +187,10 @@ public class Combat4 : MonoBehaviour
 
     public void AttackBT()
     {
-        StartCoroutine(ExampleCoroutine());
+        StartCoroutine(AttackTurn());
     }
 
-    IEnumerator ExampleCoroutine()
+    IEnumerator AttackTurn()
     {
         if (MKorder == 1 && Monkey1HP > 0)
         {
@@ -450,7 +450,7 @@ public class Combat4 : MonoBehaviour
             // for the next slot. Slot 3 is the only branch that resets MKorder to 1, so a dead
             // slot 3 never gets back to 1 here.
             MKorder = MKorder + 1;
-            StartCoroutine(ExampleCoroutine());
+            StartCoroutine(AttackTurn());
         }
 
         // Win is checked on the third lizard alone, for the same reason: targets are taken in

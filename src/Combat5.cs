@@ -170,7 +170,7 @@ public class Combat5 : MonoBehaviour
     }
     // ทำเพื่อเช็คว่าดรอนหรือลิงตาย
     public void AttackBT() {                   //เอาไว้เช็คว่าลิงควรไปตาย หรือ มึงต้องยังดรอน??
-           StartCoroutine(ExampleCoroutine());
+           StartCoroutine(AttackTurn());
    }
    /// <summary>
    /// Runs one player action for the monkey whose turn MKorder names (1, 2 or 3). Each monkey
@@ -178,7 +178,7 @@ public class Combat5 : MonoBehaviour
    /// least 1. For example, STR 60 against DEF 40 takes 20 HP, so a 120 HP lizard falls in six
    /// hits.
    /// </summary>
-   private IEnumerator ExampleCoroutine() {   //เช็คมั่วๆ ว่าไม๊ตาย
+   private IEnumerator AttackTurn() {   //เช็คมั่วๆ ว่าไม๊ตาย
             if(MKorder == 1 && Monkey1HP > 0) {
                 // The buttons are hidden for the whole action so a second press cannot start
                 // another coroutine while this one is still waiting.
@@ -369,7 +369,7 @@ public class Combat5 : MonoBehaviour
                 // A monkey whose HP is zero or below loses its turn. The coroutine runs again with
                 // the next MKorder, so the next monkey in order acts.
                 MKorder += 1;
-                StartCoroutine(ExampleCoroutine());
+                StartCoroutine(AttackTurn());
             }
             // All lizards are down once slot 2 is at zero. The win screen replaces the buttons,
             // which stay hidden.
