@@ -77,9 +77,9 @@ public class Combat : MonoBehaviour
     private int Monkey3HP;
 
     /// <summary>
-    /// Roster arrays for the whole saved team, indexed by roster slot. Only the first j slots are
-    /// loaded in Start and written back at stage end, so a roster of more than ten monkeys would
-    /// run past the end of these arrays.
+    /// Roster arrays for the whole saved team, indexed by roster slot. Only the first MonkeyCount
+    /// slots are loaded in Start and written back at stage end, so a roster of more than ten
+    /// monkeys would run past the end of these arrays.
     /// </summary>
     public int[] STR = new int[10];
     public int[] DEF = new int[10];
@@ -104,10 +104,10 @@ public class Combat : MonoBehaviour
     /// </summary>
     private int MKorder = 1; // monkey attack order
 
-    // loop counters
+    // loop counters and the roster size
     private int x;
     private int i;
-    private int j;
+    private int MonkeyCount;
 
     // Day
     private int Day;
@@ -205,10 +205,10 @@ public class Combat : MonoBehaviour
         banana = PlayerPrefs.GetInt("Banana1", 0);
 
         // Monkey count load
-        j = PlayerPrefs.GetInt("MonkeyCount", 3);
+        MonkeyCount = PlayerPrefs.GetInt("MonkeyCount", 3);
 
         // Monkey stats load
-        for (x = 0; x < j; x++)
+        for (x = 0; x < MonkeyCount; x++)
         {
             STR[x] = PlayerPrefs.GetInt("StatMonkeySTR" + x, 10);
             DEF[x] = PlayerPrefs.GetInt("StatMonkeyDEF" + x, 10);
@@ -1868,7 +1868,7 @@ public class Combat : MonoBehaviour
             {
 
                 //sorting and deleting
-                for(x = deadcheck1; x < j - 1; x++)
+                for(x = deadcheck1; x < MonkeyCount - 1; x++)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -1876,8 +1876,8 @@ public class Combat : MonoBehaviour
                     Element[x] = Element[x + 1];
                 }
 
-                // minus j
-                j--;
+                // minus MonkeyCount
+                MonkeyCount--;
                 if (deadcheck2 > deadcheck1)
                 {
                     deadcheck2--;
@@ -1899,7 +1899,7 @@ public class Combat : MonoBehaviour
             else if(Monkey2HP <= 0 && i == 2)
             {
                 //sorting and deleting
-                for (x = deadcheck2; x < j - 1; x++)
+                for (x = deadcheck2; x < MonkeyCount - 1; x++)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -1907,8 +1907,8 @@ public class Combat : MonoBehaviour
                     Element[x] = Element[x + 1];
                 }
 
-                // minus j
-                j--;
+                // minus MonkeyCount
+                MonkeyCount--;
                 // Only monkey 3's slot is left to adjust, where it lies after monkey 2's.
                 if (deadcheck3 > deadcheck2)
                 {
@@ -1927,7 +1927,7 @@ public class Combat : MonoBehaviour
             else if(Monkey3HP <= 0 && i == 3)
             {
                 //sorting and deleting
-                for (x = deadcheck3; x < j - 1; x++)
+                for (x = deadcheck3; x < MonkeyCount - 1; x++)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -1935,8 +1935,8 @@ public class Combat : MonoBehaviour
                     Element[x] = Element[x + 1];
                 }
 
-                // minus j
-                j--;
+                // minus MonkeyCount
+                MonkeyCount--;
 
                 // assemble value change
                 if (AssembleMonkeyNumber > deadcheck3)
@@ -1950,13 +1950,13 @@ public class Combat : MonoBehaviour
 
         }
 
-        // The count is saved before the stats so the main scene reads exactly j entries. Keys for
-        // slots j and above still hold their old values.
-        PlayerPrefs.SetInt("MonkeyCount", j);
+        // The count is saved before the stats so the main scene reads exactly MonkeyCount entries.
+        // Keys for slots MonkeyCount and above still hold their old values.
+        PlayerPrefs.SetInt("MonkeyCount", MonkeyCount);
 
 
         // save stats
-        for(i = 0; i < j; i ++)
+        for(i = 0; i < MonkeyCount; i ++)
         {
             PlayerPrefs.SetInt("StatMonkeySTR" + i, STR[i]);
             PlayerPrefs.SetInt("StatMonkeyDEF" + i, DEF[i]);
@@ -1996,7 +1996,7 @@ public class Combat : MonoBehaviour
             {
 
                 //sorting and deleting
-                for (x = deadcheck1; x < j - 1; x++)
+                for (x = deadcheck1; x < MonkeyCount - 1; x++)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -2004,8 +2004,8 @@ public class Combat : MonoBehaviour
                     Element[x] = Element[x + 1];
                 }
 
-                // minus j
-                j--;
+                // minus MonkeyCount
+                MonkeyCount--;
                 if (deadcheck2 > deadcheck1)
                 {
                     deadcheck2--;
@@ -2027,7 +2027,7 @@ public class Combat : MonoBehaviour
             else if (Monkey2HP <= 0 && i == 2)
             {
                 //sorting and deleting
-                for (x = deadcheck2; x < j - 1; x++)
+                for (x = deadcheck2; x < MonkeyCount - 1; x++)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -2035,8 +2035,8 @@ public class Combat : MonoBehaviour
                     Element[x] = Element[x + 1];
                 }
 
-                // minus j
-                j--;
+                // minus MonkeyCount
+                MonkeyCount--;
                 if (deadcheck3 > deadcheck2)
                 {
                     deadcheck3--;
@@ -2054,7 +2054,7 @@ public class Combat : MonoBehaviour
             else if (Monkey3HP <= 0 && i == 3)
             {
                 //sorting and deleting
-                for (x = deadcheck3; x < j - 1; x++)
+                for (x = deadcheck3; x < MonkeyCount - 1; x++)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -2062,8 +2062,8 @@ public class Combat : MonoBehaviour
                     Element[x] = Element[x + 1];
                 }
 
-                // minus j
-                j--;
+                // minus MonkeyCount
+                MonkeyCount--;
 
                 // assemble value change
                 if (AssembleMonkeyNumber > deadcheck3)
@@ -2077,12 +2077,13 @@ public class Combat : MonoBehaviour
 
         }
 
-        // The same save order as in Clear_Stage: the count first, then stats for slots 0 to j − 1.
-        PlayerPrefs.SetInt("MonkeyCount", j);
+        // The same save order as in Clear_Stage: the count first, then stats for slots 0 to
+        // MonkeyCount − 1.
+        PlayerPrefs.SetInt("MonkeyCount", MonkeyCount);
 
 
         // save stats
-        for (i = 0; i < j; i++)
+        for (i = 0; i < MonkeyCount; i++)
         {
             PlayerPrefs.SetInt("StatMonkeySTR" + i, STR[i]);
             PlayerPrefs.SetInt("StatMonkeyDEF" + i, DEF[i]);

@@ -51,8 +51,8 @@ public class Combat2 : MonoBehaviour
     private int[] LizardDEF = new int[3];
     private int[] LizardHP = new int[3];
     /// <summary>
-    /// These are the roster arrays with ten slots. The first j entries are loaded from and saved to
-    /// PlayerPrefs, and Element is always handled in full.
+    /// These are the roster arrays with ten slots. The first MonkeyCount entries are loaded from
+    /// and saved to PlayerPrefs, and Element is always handled in full.
     /// </summary>
     public int[] STR = new int[10];
     public int[] DEF = new int[10];
@@ -80,9 +80,9 @@ public class Combat2 : MonoBehaviour
     private int banana2;
     private int i;
     /// <summary>
-    /// After Start, j holds the roster size. The clear and lose handlers shrink it as monkeys fall.
+    /// The roster size, read in Start. The clear and lose handlers shrink it as monkeys fall.
     /// </summary>
-    private int j;
+    private int MonkeyCount;
     private int x;
     /// <summary>
     /// Each deadcheck value is an index into the roster arrays for battle slot 1, 2 or 3, and the
@@ -162,9 +162,9 @@ public class Combat2 : MonoBehaviour
         Action=PlayerPrefs.GetInt("ActionCounts",3);
         banana1 = PlayerPrefs.GetInt("Banana1",0);
         banana2 = PlayerPrefs.GetInt("Banana2",0);
-        j = PlayerPrefs.GetInt("MonkeyCount",3);
-        // Only the first j roster entries are read. A missing stat key defaults to 10.
-        for(x=0;x<j;x++)
+        MonkeyCount = PlayerPrefs.GetInt("MonkeyCount",3);
+        // Only the first MonkeyCount roster entries are read. A missing stat key defaults to 10.
+        for(x=0;x<MonkeyCount;x++)
         {
             STR[x] = PlayerPrefs.GetInt("StatMonkeySTR"+x,10);
             DEF[x] = PlayerPrefs.GetInt("StatMonkeyDEF"+x,10);
@@ -1461,15 +1461,16 @@ public class Combat2 : MonoBehaviour
             if (Monkey1HP <= 0 && i==1) // Condition Check when Monkey1 Died and Saving Monkey HP Status after Game is Set for Next save playerPrefs
             {
                 // Removing a fallen monkey shifts every later entry one place left. For example,
-                // with j = 5 and deadcheck1 = 1, entries 2 to 4 move to 1 to 3 and j becomes 4.
-                for(x=deadcheck1;x<j-1;x++)
+                // with MonkeyCount = 5 and deadcheck1 = 1, entries 2 to 4 move to 1 to 3 and
+                // MonkeyCount becomes 4.
+                for(x=deadcheck1;x<MonkeyCount-1;x++)
                 {
                     STR[x]=STR[x+1];
                     DEF[x]=DEF[x+1];
                     HP[x]=HP[x+1];
                     Element[x] = Element[x+1];
                 } 
-                j = j-1;
+                MonkeyCount = MonkeyCount-1;
                 // Only the slot indices that sit after the removed entry move down by one.
                 if (deadcheck2>deadcheck1)
                 {
@@ -1492,14 +1493,14 @@ public class Combat2 : MonoBehaviour
             }
             else if(Monkey2HP <= 0 && i==2) // Condition Check when Monkey2 Died and Saving Monkey HP Status after Game is Set for Next save playerPrefs
             {
-                for(x=deadcheck2;x<j-1;x++)
+                for(x=deadcheck2;x<MonkeyCount-1;x++)
                 {
                     STR[x]=STR[x+1];
                     DEF[x]=DEF[x+1];
                     HP[x]=HP[x+1];
                     Element[x] = Element[x+1];
                 }
-                j = j-1;
+                MonkeyCount = MonkeyCount-1;
                 if (deadcheck3>deadcheck2)
                 {
                     deadcheck3=deadcheck3-1;
@@ -1514,14 +1515,14 @@ public class Combat2 : MonoBehaviour
             }
             else if(Monkey3HP <= 0 && i==3) // Condition Check when Monkey3 Died and Saving Monkey HP Status after Game is Set for Next save playerPrefs
             {
-                for(x=deadcheck3;x<j-1;x++)
+                for(x=deadcheck3;x<MonkeyCount-1;x++)
                 {
                     STR[x]=STR[x+1];
                     DEF[x]=DEF[x+1];
                     HP[x]=HP[x+1];
                     Element[x] = Element[x+1];
                 }
-                j = j-1;
+                MonkeyCount = MonkeyCount-1;
                 if(AssembleMonkeyNumber>deadcheck3)
                 {
                         PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber , 2);
@@ -1531,10 +1532,11 @@ public class Combat2 : MonoBehaviour
                 }
             }
         }
-        // The shrunken roster count is saved first, and then exactly j stat entries are written.
-        // Any stale entries past j remain in PlayerPrefs but lie beyond the count.
-        PlayerPrefs.SetInt("MonkeyCount", j);
-                for(i = 0; i < j; i++)
+        // The shrunken roster count is saved first, and then exactly MonkeyCount stat entries are
+        // written. Any stale entries past MonkeyCount remain in PlayerPrefs but lie beyond the
+        // count.
+        PlayerPrefs.SetInt("MonkeyCount", MonkeyCount);
+                for(i = 0; i < MonkeyCount; i++)
                 {
                     PlayerPrefs.SetInt("StatMonkeySTR"+i, STR[i]);
                     PlayerPrefs.SetInt("StatMonkeyDEF"+i, DEF[i]);
@@ -1572,14 +1574,14 @@ public class Combat2 : MonoBehaviour
         {
             if (Monkey1HP <= 0 && i==1)  // Condition Check when Monkey1 Died and Saving Monkey HP Status after Game is Set for Next save playerPrefs
             {
-                for(x=deadcheck1;x<j-1;x++)
+                for(x=deadcheck1;x<MonkeyCount-1;x++)
                 {
                     STR[x]=STR[x+1];
                     DEF[x]=DEF[x+1];
                     HP[x]=HP[x+1];
                     Element[x] = Element[x+1];
                 }
-                j = j-1;
+                MonkeyCount = MonkeyCount-1;
                 // Only the slot indices that sit after the removed entry move down by one, because
                 // the entries before it stay where they were.
                 if (deadcheck2>deadcheck1)
@@ -1600,14 +1602,14 @@ public class Combat2 : MonoBehaviour
             }
             else if(Monkey2HP <= 0 && i==2)  // Condition Check when Monkey2 Died and Saving Monkey HP Status after Game is Set for Next save playerPrefs
             {
-                for(x=deadcheck2;x<j-1;x++)
+                for(x=deadcheck2;x<MonkeyCount-1;x++)
                 {
                     STR[x]=STR[x+1];
                     DEF[x]=DEF[x+1];
                     HP[x]=HP[x+1];
                     Element[x] = Element[x+1];
                 }
-                j = j-1;
+                MonkeyCount = MonkeyCount-1;
                 if (deadcheck3>deadcheck2)
                 {
                     deadcheck3=deadcheck3-1;
@@ -1623,14 +1625,14 @@ public class Combat2 : MonoBehaviour
             }
             else if(Monkey3HP <= 0 && i==3)  // Condition Check when Monkey3 Died and Saving Monkey HP Status after Game is Set for Next save playerPrefs
             {
-                for(x=deadcheck3;x<j-1;x++)
+                for(x=deadcheck3;x<MonkeyCount-1;x++)
                 {
                     STR[x]=STR[x+1];
                     DEF[x]=DEF[x+1];
                     HP[x]=HP[x+1];
                     Element[x] = Element[x+1];
                 }
-                j = j-1;
+                MonkeyCount = MonkeyCount-1;
                 if(AssembleMonkeyNumber>deadcheck3)
                 {
                         PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber , 2);
@@ -1640,9 +1642,9 @@ public class Combat2 : MonoBehaviour
                 }
             }
         }
-        // The count is saved before the stats, matching the j entries written just below.
-        PlayerPrefs.SetInt("MonkeyCount", j);
-                for(i = 0; i < j; i++)
+        // The count is saved before the stats, matching the MonkeyCount entries written just below.
+        PlayerPrefs.SetInt("MonkeyCount", MonkeyCount);
+                for(i = 0; i < MonkeyCount; i++)
                 {
                     PlayerPrefs.SetInt("StatMonkeySTR"+i, STR[i]);
                     PlayerPrefs.SetInt("StatMonkeyDEF"+i, DEF[i]);

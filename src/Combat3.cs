@@ -74,7 +74,7 @@ public class Combat3 : MonoBehaviour
     private int SPusecount2 = 2;
     private int SPusecount3 = 2;
     private int i = 0;
-    private int j;
+    private int MonkeyCount;
     private int x = 0;
     private int deadcheck1;
     private int deadcheck2;
@@ -129,9 +129,9 @@ public class Combat3 : MonoBehaviour
 
         // Only the first MonkeyCount roster slots load stats. Slots at MonkeyCount and above stay
         // 0 in STR, DEF and HP. The default count is 3.
-        j = PlayerPrefs.GetInt("MonkeyCount",3);
+        MonkeyCount = PlayerPrefs.GetInt("MonkeyCount",3);
         x = 0;
-        while (x < j){
+        while (x < MonkeyCount){
             STR[x] = PlayerPrefs.GetInt("StatMonkeySTR" + x,10);
             DEF[x] = PlayerPrefs.GetInt("StatMonkeyDEF" + x,10);
             HP[x] = PlayerPrefs.GetInt("StatMonkeyHP" + x,10);
@@ -1221,22 +1221,22 @@ IEnumerator SPAttackturn()
         PlayerPrefs.SetInt("Days",Day);
         PlayerPrefs.SetInt("ActionCounts",Action);
         // The passes go in fighter order 1, 2, 3. Each pass removes one fallen fighter from the
-        // roster arrays and lowers the count j.
+        // roster arrays and lowers MonkeyCount.
         i = 1;
         while (i < 4){
             if (Monkey1HP <= 0 && i == 1){
                 x = deadcheck1;
                 // Every entry after the fallen slot moves one place left, so the roster stays
-                // packed in slots 0 to j-1. Example: with j = 4 and slot 1 fallen, slots 2 and 3
-                // move to 1 and 2, and j becomes 3.
-                while (x < j - 1){
+                // packed in slots 0 to MonkeyCount-1. Example: with MonkeyCount = 4 and slot 1
+                // fallen, slots 2 and 3 move to 1 and 2, and MonkeyCount becomes 3.
+                while (x < MonkeyCount - 1){
                     STR[x] = STR[x+1];
                     DEF[x] = DEF[x+1];
                     HP[x] = HP[x+1];
                     Element[x] = Element[x+1];
                     x++;
                 }
-                j--;
+                MonkeyCount--;
                 // After the shift, the later fighters that sat after the removed slot now sit one
                 // slot lower, so the following passes remove the right entries.
                 if (deadcheck1 < deadcheck2){
@@ -1257,14 +1257,14 @@ IEnumerator SPAttackturn()
             }
             else if (Monkey2HP <= 0 && i == 2){
                 x = deadcheck2;
-                while (x < j - 1){
+                while (x < MonkeyCount - 1){
                     STR[x] = STR[x+1];
                     DEF[x] = DEF[x+1];
                     HP[x] = HP[x+1];
                     Element[x] = Element[x+1];           
                     x++;
                 }
-                j--;
+                MonkeyCount--;
                 if (deadcheck2 < deadcheck3){
                     deadcheck3 = deadcheck3 - 1;
                 }
@@ -1277,7 +1277,7 @@ IEnumerator SPAttackturn()
             }
             else if (Monkey3HP <= 0 && i == 3){
                 x = deadcheck3;
-                while (x < j - 1){
+                while (x < MonkeyCount - 1){
                     STR[x] = STR[x+1];
                     DEF[x] = DEF[x+1];
                     HP[x] = HP[x+1];
@@ -1285,7 +1285,7 @@ IEnumerator SPAttackturn()
                     x++;
 
                 }
-                j--;
+                MonkeyCount--;
                 if (AssembleMonkeyNumber > deadcheck3){
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber,2);
                     AssembleMonkeyNumber = AssembleMonkeyNumber - 1;
@@ -1296,18 +1296,19 @@ IEnumerator SPAttackturn()
             i++;
         }
 
-        // Only the first j stat entries are written back. Entries at j and above stay in
-        // PlayerPrefs from before, but "MonkeyCount" limits what Start reads next time.
-        PlayerPrefs.SetInt("MonkeyCount",j);
+        // Only the first MonkeyCount stat entries are written back. Entries at MonkeyCount and
+        // above stay in PlayerPrefs from before, but "MonkeyCount" limits what Start reads next
+        // time.
+        PlayerPrefs.SetInt("MonkeyCount",MonkeyCount);
         i = 0;
-        while (i < j){
+        while (i < MonkeyCount){
             PlayerPrefs.SetInt("StatMonkeySTR" + i, STR[i]);
             PlayerPrefs.SetInt("StatMonkeyDEF" + i, DEF[i]);
             PlayerPrefs.SetInt("StatMonkeyHP" + i, HP[i]);
             i++;
         }
         i = 0;
-        // All 10 element slots are written back, including those beyond j.
+        // All 10 element slots are written back, including those beyond MonkeyCount.
         while (i < 10 ){
             PlayerPrefs.SetInt("Element" + i, Element[i]);
             i++;
@@ -1335,14 +1336,14 @@ IEnumerator SPAttackturn()
         while (i < 4){
             if (Monkey1HP <= 0 && i == 1){
                 x = deadcheck1;
-                while (x < j - 1){
+                while (x < MonkeyCount - 1){
                     STR[x] = STR[x+1];
                     DEF[x] = DEF[x+1];
                     HP[x] = HP[x+1];
                     Element[x] = Element[x+1];
                     x++;
                 }
-                j--;
+                MonkeyCount--;
                 // A later fighter's slot drops by one only if it sat after the removed slot.
                 if (deadcheck1 < deadcheck2){
                     deadcheck2 = deadcheck2 - 1;
@@ -1359,14 +1360,14 @@ IEnumerator SPAttackturn()
             }
             else if (Monkey2HP <= 0 && i == 2){
                 x = deadcheck2;
-                while (x < j - 1){
+                while (x < MonkeyCount - 1){
                     STR[x] = STR[x+1];
                     DEF[x] = DEF[x+1];
                     HP[x] = HP[x+1];
                     Element[x] = Element[x+1];                    
                     x++;
                 }
-                j--;
+                MonkeyCount--;
                 if (deadcheck2 < deadcheck3){
                     deadcheck3 = deadcheck3 - 1;
                 }
@@ -1380,14 +1381,14 @@ IEnumerator SPAttackturn()
             }
             else if (Monkey3HP <= 0 && i == 3){
                 x = deadcheck3;
-                while (x < j - 1){
+                while (x < MonkeyCount - 1){
                     STR[x] = STR[x+1];
                     DEF[x] = DEF[x+1];
                     HP[x] = HP[x+1];
                     Element[x] = Element[x+1];
                     x++;
                 }
-                j--;
+                MonkeyCount--;
                 if (AssembleMonkeyNumber > deadcheck3){
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber,2);
                     AssembleMonkeyNumber = AssembleMonkeyNumber - 1;
@@ -1398,9 +1399,9 @@ IEnumerator SPAttackturn()
             i++;
         }
 
-        PlayerPrefs.SetInt("MonkeyCount",j);
+        PlayerPrefs.SetInt("MonkeyCount",MonkeyCount);
         i = 0;
-        while (i < j){
+        while (i < MonkeyCount){
             PlayerPrefs.SetInt("StatMonkeySTR" + i, STR[i]);
             PlayerPrefs.SetInt("StatMonkeyDEF" + i, DEF[i]);
             PlayerPrefs.SetInt("StatMonkeyHP" + i, HP[i]);

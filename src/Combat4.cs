@@ -39,7 +39,7 @@ public class Combat4 : MonoBehaviour
     private int banana1;
     private int banana2;
     private int i;
-    private int j;
+    private int MonkeyCount;
     private int x;
     private int deadcheck1, deadcheck2, deadcheck3;
     private int AssembleMonkeyNumber;
@@ -144,13 +144,13 @@ public class Combat4 : MonoBehaviour
         banana1 = PlayerPrefs.GetInt("Banana1", 0);
         banana2 = PlayerPrefs.GetInt("Banana4", 0);
 
-        // j holds the team size and is reused as the live count when the dead are removed at the
-        // end.
-        j = PlayerPrefs.GetInt("MonkeyCount", 3); //Monkey count
+        // MonkeyCount holds the team size and is reused as the live count when the dead are removed
+        // at the end.
+        MonkeyCount = PlayerPrefs.GetInt("MonkeyCount", 3); //Monkey count
         x = 0;
-        // Only j entries are loaded, and the arrays hold 10, so a stored count over 10 would index
-        // past the end.
-        while (x < j)
+        // Only MonkeyCount entries are loaded, and the arrays hold 10, so a stored count over 10
+        // would index past the end.
+        while (x < MonkeyCount)
         {
             STR[x] = PlayerPrefs.GetInt("StatMonkeySTR" + x, 10);
             DEF[x] = PlayerPrefs.GetInt("StatMonkeyDEF" + x, 10);
@@ -1589,7 +1589,7 @@ public class Combat4 : MonoBehaviour
             if (Monkey1HP <= 0 && i == 1)
             {
                 x = deadcheck1;
-                while (x < j - 1)
+                while (x < MonkeyCount - 1)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -1598,7 +1598,7 @@ public class Combat4 : MonoBehaviour
                     x++;
                 }
                 // Each death lowers the team count that is saved.
-                --j;
+                --MonkeyCount;
                 if (deadcheck1 < deadcheck2)
                 {
                     deadcheck2--;
@@ -1621,7 +1621,7 @@ public class Combat4 : MonoBehaviour
             else if ((Monkey2HP <= 0) && (i == 2))
             {
                 x = deadcheck2;
-                while (x < j - 1)
+                while (x < MonkeyCount - 1)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -1629,7 +1629,7 @@ public class Combat4 : MonoBehaviour
                     Element[x] = Element[x + 1];
                     x++;
                 }
-                --j;
+                --MonkeyCount;
                 if (deadcheck2 < deadcheck3)
                 {
                     deadcheck3--;
@@ -1645,7 +1645,7 @@ public class Combat4 : MonoBehaviour
             else if ((Monkey3HP <= 0) && (i == 3))
             {
                 x = deadcheck3;
-                while (x < j - 1)
+                while (x < MonkeyCount - 1)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -1654,7 +1654,7 @@ public class Combat4 : MonoBehaviour
                     x++;
                 }
 
-                --j;
+                --MonkeyCount;
 
                 if (AssembleMonkeyNumber > deadcheck3)
                 {
@@ -1666,12 +1666,12 @@ public class Combat4 : MonoBehaviour
             }
             i++;
         }
-        // Only the first j stat entries are rewritten, so old entries past the new count stay in
-        // the save.
-        PlayerPrefs.SetInt("MonkeyCount", j);
+        // Only the first MonkeyCount stat entries are rewritten, so old entries past the new count
+        // stay in the save.
+        PlayerPrefs.SetInt("MonkeyCount", MonkeyCount);
 
         i = 0;
-        while (i < j)
+        while (i < MonkeyCount)
         {
             PlayerPrefs.SetInt("StatMonkeySTR" + i, STR[i]);
             PlayerPrefs.SetInt("StatMonkeyDEF" + i, DEF[i]);
@@ -1719,7 +1719,7 @@ public class Combat4 : MonoBehaviour
             if (Monkey1HP <= 0 && i == 1)
             {
                 x = deadcheck1;
-                while (x < j - 1)
+                while (x < MonkeyCount - 1)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -1727,7 +1727,7 @@ public class Combat4 : MonoBehaviour
                     Element[x] = Element[x + 1];
                     x++;
                 }
-                --j;
+                --MonkeyCount;
                 // A deadN index moves down only when it came after the removed entry. For example,
                 // removing index 0 turns index 2 into 1.
                 if (deadcheck1 < deadcheck2)
@@ -1749,7 +1749,7 @@ public class Combat4 : MonoBehaviour
             else if ((Monkey2HP <= 0) && (i == 2))
             {
                 x = deadcheck2;
-                while (x < j - 1)
+                while (x < MonkeyCount - 1)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -1757,7 +1757,7 @@ public class Combat4 : MonoBehaviour
                     Element[x] = Element[x + 1];
                     x++;
                 }
-                --j;
+                --MonkeyCount;
                 if (deadcheck2 < deadcheck3)
                 {
                     deadcheck3--;
@@ -1775,7 +1775,7 @@ public class Combat4 : MonoBehaviour
             else if ((Monkey3HP <= 0) && (i == 3))
             {
                 x = deadcheck3;
-                while (x < j - 1)
+                while (x < MonkeyCount - 1)
                 {
                     STR[x] = STR[x + 1];
                     DEF[x] = DEF[x + 1];
@@ -1783,7 +1783,7 @@ public class Combat4 : MonoBehaviour
                     Element[x] = Element[x + 1];
                     x++;
                 }
-                j--;
+                MonkeyCount--;
                 if (AssembleMonkeyNumber > deadcheck3)
                 {
                     PlayerPrefs.SetInt("Assemble" + AssembleMonkeyNumber, 2);
@@ -1794,10 +1794,10 @@ public class Combat4 : MonoBehaviour
             }
             i++;
         }
-        PlayerPrefs.SetInt("MonkeyCount", j);
+        PlayerPrefs.SetInt("MonkeyCount", MonkeyCount);
 
         i = 0;
-        while (i < j)
+        while (i < MonkeyCount)
         {
             PlayerPrefs.SetInt("StatMonkeySTR" + i, STR[i]);
             PlayerPrefs.SetInt("StatMonkeyDEF" + i, DEF[i]);

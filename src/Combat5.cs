@@ -81,7 +81,7 @@ public class Combat5 : MonoBehaviour
     private int banana1; //ค่ากล้วย1
     private int banana2; //ค่ากล้วย2
     private int i; //ใช้ตอนเช็คลิงอันไหนตาย
-    private int j; //ใช้ตอนเช็คลิงอันไหนตาย
+    private int MonkeyCount; //ใช้ตอนเช็คลิงอันไหนตาย
     private int x; //ใช้ตอนเช็คลิงอันไหนตาย
     private int deadcheck1;//ใช้ตอนเช็คลิงอันไหนตาย
     private int deadcheck2;//ใช้ตอนเช็คลิงอันไหนตาย
@@ -144,9 +144,9 @@ public class Combat5 : MonoBehaviour
         banana1 = PlayerPrefs.GetInt("Banana1",0);
         banana2 = PlayerPrefs.GetInt("Banana4",0);
 
-        // j is the saved roster size, 3 by default. The roster arrays hold at most 10 entries.
-        j = PlayerPrefs.GetInt("MonkeyCount",3);
-        for(x = 0; x < j; x++) {
+        // The saved roster size is 3 by default. The roster arrays hold at most 10 entries.
+        MonkeyCount = PlayerPrefs.GetInt("MonkeyCount",3);
+        for(x = 0; x < MonkeyCount; x++) {
             STR[x] = PlayerPrefs.GetInt("StatMonkeySTR"+x,10);
             DEF[x] = PlayerPrefs.GetInt("StatMonkeyDEF"+x,10);
             HP[x] = PlayerPrefs.GetInt("StatMonkeyHP"+x,10);
@@ -1215,14 +1215,14 @@ public class Combat5 : MonoBehaviour
         if(Monkey1HP <= 0 && i == 1) {
             // This closes the gap at the dead monkey's index by copying each later entry one step
             // down.
-            for(x = deadcheck1; x < j - 1; x++) {
+            for(x = deadcheck1; x < MonkeyCount - 1; x++) {
                 STR[x] = STR[x+1];
                 DEF[x] = DEF[x+1];
                 HP[x] = HP[x+1];
                 Element[x] = Element[x+1];
             }
-            // j is the roster size that is written back to MonkeyCount below.
-            j--;
+            // The roster size is written back to the "MonkeyCount" key below.
+            MonkeyCount--;
             // The roster entries after the removed one have moved down, so the indices kept for
             // the remaining fighters that sat after it drop by one to follow them.
             if(deadcheck1 < deadcheck2) {
@@ -1242,13 +1242,13 @@ public class Combat5 : MonoBehaviour
             }
         }
         else if(Monkey2HP <= 0 && i == 2) {
-            for(x = deadcheck2; x < j - 1; x++) {
+            for(x = deadcheck2; x < MonkeyCount - 1; x++) {
                 STR[x] = STR[x+1];
                 DEF[x] = DEF[x+1];
                 HP[x] = HP[x+1];
                 Element[x] = Element[x+1];
             }
-            j--;
+            MonkeyCount--;
             if(deadcheck2 < deadcheck3) {
                 deadcheck3--;
             }
@@ -1260,13 +1260,13 @@ public class Combat5 : MonoBehaviour
             }
         }
         else if(Monkey3HP <= 0 && i == 3) {
-            for(x = deadcheck3; x < j - 1; x++) {
+            for(x = deadcheck3; x < MonkeyCount - 1; x++) {
                 STR[x] = STR[x+1];
                 DEF[x] = DEF[x+1];
                 HP[x] = HP[x+1];
                 Element[x] = Element[x+1];
             }
-            j--;
+            MonkeyCount--;
             if(AssembleMonkeyNumber > deadcheck3) {
                 PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber,2);
                 AssembleMonkeyNumber -= 1;
@@ -1275,10 +1275,10 @@ public class Combat5 : MonoBehaviour
             }
         }
     }	
-        // Only the first j stat entries are saved. Entries above j keep their old saved values,
-        // but MonkeyCount tells Start how many to read.
-        PlayerPrefs.SetInt("MonkeyCount",j);
-        for(i=0; i < j; i++) {
+        // Only the first MonkeyCount stat entries are saved. Entries above MonkeyCount keep their
+        // old saved values, but the "MonkeyCount" key tells Start how many to read.
+        PlayerPrefs.SetInt("MonkeyCount",MonkeyCount);
+        for(i=0; i < MonkeyCount; i++) {
             PlayerPrefs.SetInt("StatMonkeySTR"+i,STR[i]);
             PlayerPrefs.SetInt("StatMonkeyDEF"+i,DEF[i]);
             PlayerPrefs.SetInt("StatMonkeyHP"+i,HP[i]);
@@ -1301,14 +1301,14 @@ public class Combat5 : MonoBehaviour
         
         for(i=1;i<4;i++) {
             if(Monkey1HP <= 0 && i == 1) {
-                for(x = deadcheck1; x < j - 1; x++) {
+                for(x = deadcheck1; x < MonkeyCount - 1; x++) {
                     STR[x] = STR[x+1];
                     DEF[x] = DEF[x+1];
                     HP[x] = HP[x+1];
                     Element[x] = Element[x+1];
 
                 }
-                j--;
+                MonkeyCount--;
                 // A later fighter's index is lowered only if its roster entry sat after the
                 // removed one, because only those entries moved.
                 if(deadcheck1 < deadcheck2) {
@@ -1325,14 +1325,14 @@ public class Combat5 : MonoBehaviour
                 }
             }
             else if(Monkey2HP <= 0 && i == 2) {
-                for(x = deadcheck2; x < j - 1; x++) {
+                for(x = deadcheck2; x < MonkeyCount - 1; x++) {
                     STR[x] = STR[x+1];
                     DEF[x] = DEF[x+1];
                     HP[x] = HP[x+1];
                     Element[x] = Element[x+1];
 
                 }
-                j--;
+                MonkeyCount--;
                 if(deadcheck2 < deadcheck3) {
                     deadcheck3--;
                 }
@@ -1345,14 +1345,14 @@ public class Combat5 : MonoBehaviour
                 }
             }
             else if(Monkey3HP <= 0 && i == 3) {
-                for(x = deadcheck3; x < j - 1; x++) {
+                for(x = deadcheck3; x < MonkeyCount - 1; x++) {
                     STR[x] = STR[x+1];
                     DEF[x] = DEF[x+1];
                     HP[x] = HP[x+1];
                     Element[x] = Element[x+1];
 
                 }
-                j--;
+                MonkeyCount--;
                 if(AssembleMonkeyNumber > deadcheck3) {
                     PlayerPrefs.SetInt("Assemble"+AssembleMonkeyNumber,2);
                     AssembleMonkeyNumber -= 1;
@@ -1361,8 +1361,8 @@ public class Combat5 : MonoBehaviour
                 }
             }
         }
-        PlayerPrefs.SetInt("MonkeyCount",j);
-        for(i=0; i<j; i++) {
+        PlayerPrefs.SetInt("MonkeyCount",MonkeyCount);
+        for(i=0; i<MonkeyCount; i++) {
             PlayerPrefs.SetInt("StatMonkeySTR"+i,STR[i]);
             PlayerPrefs.SetInt("StatMonkeyDEF"+i,DEF[i]);
             PlayerPrefs.SetInt("StatMonkeyHP"+i,HP[i]);
