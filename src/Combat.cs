@@ -570,6 +570,16 @@ public class Combat : MonoBehaviour
             yield return new WaitForSeconds(1);
 
         }
+        else if (MKorder == 3)
+        {
+            // A fallen monkey 3 still ends the round: buttons hide, the order goes back to
+            // monkey 1 and the enemy turn follows.
+            ATKBT.gameObject.SetActive(false);
+            SPATKBT.gameObject.SetActive(false);
+            SettingUI.gameObject.SetActive(false);
+            MKorder = 1;
+            StartCoroutine(enemy_turn());
+        }
         else
         {
             // The retried coroutine starts at once, before this one runs its own win check below.
@@ -1810,7 +1820,7 @@ public class Combat : MonoBehaviour
             // Alert text
             AlertText.text = "Cannot use now";
         }
-        else if ((Element[deadcheck1] == 0 && MKorder == 1) || (Element[deadcheck2] == 0 && MKorder == 2) || (Element[deadcheck3] == 0 && MKorder == 3))
+        else if ((MKorder == 1 && Element[deadcheck1] == 0) || (MKorder == 2 && Element[deadcheck2] == 0) || (MKorder == 3 && Element[deadcheck3] == 0))
         {
             // Alert active
             AlertBox.gameObject.SetActive(true);
@@ -1818,10 +1828,17 @@ public class Combat : MonoBehaviour
             // Alert text
             AlertText.text = "This monkey cannot use special attack";
         }
+        else if (MKorder == 3)
+        {
+            // A fallen monkey 3 still ends the round, as in the normal attack.
+            ATKBT.gameObject.SetActive(false);
+            SPATKBT.gameObject.SetActive(false);
+            SettingUI.gameObject.SetActive(false);
+            MKorder = 1;
+            StartCoroutine(enemy_turn());
+        }
         else
         {
-            // Once MKorder passes 3, no branch here brings it back into range, and neither alert
-            // branch matches, so this keeps starting new retries.
             MKorder++;
             // attack
             StartCoroutine(SPAttackturn());

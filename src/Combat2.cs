@@ -439,6 +439,14 @@ public class Combat2 : MonoBehaviour
                 MKorder = 1;
                 yield return new WaitForSeconds(1); // Monkey3 end turn and Start Lizard turn
             }
+        else if(MKorder == 3) // If Monkey3 die, end the turn and Start Lizard turn
+            {
+                ATKBT.gameObject.SetActive(false);
+                SPATKBT.gameObject.SetActive(false);
+                SettingUI.gameObject.SetActive(false);
+                MKorder = 1;
+                StartCoroutine(enemy_turn());
+            }
         else // If Monkey die skip to the next Monkey turn.
             {
                 // A dead monkey's turn is skipped by advancing MKorder and starting a fresh
@@ -1407,20 +1415,28 @@ public class Combat2 : MonoBehaviour
             AlertBox.gameObject.SetActive(true);
             AlertText.text = "Cannot use now";
         } 
-        else if(Element[deadcheck1]==0 && MKorder == 1)
+        else if(MKorder == 1 && Element[deadcheck1]==0)
         {
             AlertBox.gameObject.SetActive(true);
             AlertText.text = "This monkey cannot use special attack";
         }
-        else if(Element[deadcheck2]==0 && MKorder == 2)
+        else if(MKorder == 2 && Element[deadcheck2]==0)
         {
             AlertBox.gameObject.SetActive(true);
             AlertText.text = "This monkey cannot use special attack";
         }
-        else if(Element[deadcheck3]==0 && MKorder == 3)
+        else if(MKorder == 3 && Element[deadcheck3]==0)
         {
             AlertBox.gameObject.SetActive(true);
             AlertText.text = "This monkey cannot use special attack";
+        }
+        else if(MKorder == 3) // If Monkey3 is dead, end the turn and Start Lizard turn
+        {
+            ATKBT.gameObject.SetActive(false);
+            SPATKBT.gameObject.SetActive(false);
+            SettingUI.gameObject.SetActive(false);
+            MKorder = 1;
+            StartCoroutine(enemy_turn());
         }
         else  // If this monkey is dead, go to the next monkey
         {

@@ -178,8 +178,8 @@ public class Combat3 : MonoBehaviour
     /// </summary>
     IEnumerator AttackTurn()
     {
-    // A monkey acts only while its HP is above zero. A fallen monkey drops to the final else,
-    // which moves MKorder on and runs this coroutine again for the next monkey.
+    // A monkey acts only while its HP is above zero. A fallen monkey 1 or 2 drops to the final
+    // else, which moves MKorder on and runs this coroutine again for the next monkey.
     if (MKorder == 1 && Monkey1HP > 0){
         // The buttons and settings are hidden while the attack plays so a second press cannot
         // start another coroutine mid-turn. They come back after the one-second wait.
@@ -366,9 +366,17 @@ public class Combat3 : MonoBehaviour
         MKorder = 1;
         yield return new WaitForSeconds(1);
     }
+    else if (MKorder == 3){
+        // A fallen third monkey still ends the round: the controls hide, the turn goes back to
+        // monkey 1 and the lizards reply.
+        ATKBT.gameObject.SetActive(false);
+        SPATKBT.gameObject.SetActive(false);
+        SettingUI.gameObject.SetActive(false);
+        MKorder = 1;
+        StartCoroutine(enemy_turn());
+    }
     else {
-        // A fallen monkey's turn is skipped by moving MKorder on and trying again. If MKorder
-        // passes 3, no branch matches and this keeps counting up.
+        // A fallen monkey's turn is skipped by moving MKorder on and trying again.
         MKorder = MKorder + 1;
         StartCoroutine(AttackTurn());
     }
@@ -1178,17 +1186,25 @@ IEnumerator SPAttackturn()
         AlertBox.gameObject.SetActive(true);
         AlertText.text = "Cannot use now";
     }
-    else if (Element[deadcheck1] == 0 && MKorder == 1){
+    else if (MKorder == 1 && Element[deadcheck1] == 0){
         AlertBox.gameObject.SetActive(true);
         AlertText.text = "This monkey cannot use special attack";
     }
-    else if (Element[deadcheck2] == 0 && MKorder == 2){
+    else if (MKorder == 2 && Element[deadcheck2] == 0){
         AlertBox.gameObject.SetActive(true);
         AlertText.text = "This monkey cannot use special attack";
     }
-    else if (Element[deadcheck3] == 0 && MKorder == 3){
+    else if (MKorder == 3 && Element[deadcheck3] == 0){
         AlertBox.gameObject.SetActive(true);
         AlertText.text = "This monkey cannot use special attack";
+    }
+    else if (MKorder == 3){
+        // A fallen third monkey ends the round, as in the normal attack.
+        ATKBT.gameObject.SetActive(false);
+        SPATKBT.gameObject.SetActive(false);
+        SettingUI.gameObject.SetActive(false);
+        MKorder = 1;
+        StartCoroutine(enemy_turn());
     }
     else {
         MKorder = MKorder + 1;

@@ -444,11 +444,20 @@ public class Combat4 : MonoBehaviour
             MKorder = 1;
             yield return new WaitForSeconds(1);
         }
+        else if (MKorder == 3)
+        {
+            // A dead slot 3 still ends the round: the buttons hide, MKorder goes back to 1 and
+            // the enemy turn follows.
+            ATKBT.gameObject.SetActive(false);
+            SPATKBT.gameObject.SetActive(false);
+            SettingUI.gameObject.SetActive(false);
+            MKorder = 1;
+            StartCoroutine(enemy_turn());
+        }
         else
         {
             // This slot's creature is dead, so its turn is skipped by starting a fresh coroutine
-            // for the next slot. Slot 3 is the only branch that resets MKorder to 1, so a dead
-            // slot 3 never gets back to 1 here.
+            // for the next slot.
             MKorder = MKorder + 1;
             StartCoroutine(AttackTurn());
         }
@@ -1532,27 +1541,34 @@ public class Combat4 : MonoBehaviour
             AlertText.text = "Cannot use now";
         }
 
-        else if (Element[deadcheck1] == 0 && MKorder == 1)
+        else if (MKorder == 1 && Element[deadcheck1] == 0)
         {
             AlertBox.gameObject.SetActive(true);
             AlertText.text = "This monkey cannot use special attack";
         }
-        else if (Element[deadcheck2] == 0 && MKorder == 2)
+        else if (MKorder == 2 && Element[deadcheck2] == 0)
         {
             AlertBox.gameObject.SetActive(true);
             AlertText.text = "This monkey cannot use special attack";
         }
-        else if (Element[deadcheck3] == 0 && MKorder == 3)
+        else if (MKorder == 3 && Element[deadcheck3] == 0)
         {
             AlertBox.gameObject.SetActive(true);
             AlertText.text = "This monkey cannot use special attack";
         }
 
+        else if (MKorder == 3)
+        {
+            // A dead slot 3 ends the round, as in the normal attack.
+            ATKBT.gameObject.SetActive(false);
+            SPATKBT.gameObject.SetActive(false);
+            SettingUI.gameObject.SetActive(false);
+            MKorder = 1;
+            StartCoroutine(enemy_turn());
+        }
         else
         {
-            // This slot is dead, so the method tries the next slot by recursing. Nothing here
-            // resets MKorder past 3, so with slot 3 dead the chain keeps stepping past 3 without
-            // reaching a case that acts.
+            // This slot is dead, so the method tries the next slot by recursing.
             MKorder = MKorder + 1;
             StartCoroutine(SPAttackturn());
         }

@@ -365,6 +365,15 @@ public class Combat5 : MonoBehaviour
                 MKorder = 1; //จะว่าง Monkey 1 ใช้จอง 
                 yield return new WaitForSeconds(1f);
             }
+            else if(MKorder == 3) {
+                // A fallen third monkey still ends the player round: the buttons hide, the next
+                // round starts with the first monkey and the enemy turn follows.
+                ATKBT.gameObject.SetActive(false);
+                SPATKBT.gameObject.SetActive(false);
+                SettingUI.gameObject.SetActive(false);
+                MKorder = 1;
+                StartCoroutine(enemy_turn());
+            }
             else {
                 // A monkey whose HP is zero or below loses its turn. The coroutine runs again with
                 // the next MKorder, so the next monkey in order acts.
@@ -1168,17 +1177,25 @@ public class Combat5 : MonoBehaviour
             AlertBox.gameObject.SetActive(true);
             AlertText.text = "Cannot use now";
         }
-        else if(Element[deadcheck1] == 0 && MKorder == 1) {
+        else if(MKorder == 1 && Element[deadcheck1] == 0) {
             AlertBox.gameObject.SetActive(true);
             AlertText.text = "This monkey cannot use special attack";
         }
-        else if(Element[deadcheck2] == 0 && MKorder == 2) {
+        else if(MKorder == 2 && Element[deadcheck2] == 0) {
             AlertBox.gameObject.SetActive(true);
             AlertText.text = "This monkey cannot use special attack";
         }
-        else if(Element[deadcheck3] == 0 && MKorder == 3) {
+        else if(MKorder == 3 && Element[deadcheck3] == 0) {
             AlertBox.gameObject.SetActive(true);
             AlertText.text = "This monkey cannot use special attack";
+        }
+        else if(MKorder == 3) {
+            // A fallen third monkey ends the round, as in the normal attack.
+            ATKBT.gameObject.SetActive(false);
+            SPATKBT.gameObject.SetActive(false);
+            SettingUI.gameObject.SetActive(false);
+            MKorder = 1;
+            StartCoroutine(enemy_turn());
         }
         else {
             MKorder += 1;

@@ -172,6 +172,22 @@ public class BattleTests : GameTest
         }
     }
 
+    [Theory]
+    [MemberData(nameof(Stages))]
+    public void AFallenThirdMonkeyStillEndsTheRoundAndTheLizardsStrikeBack(int stage)
+    {
+        foreach (string third in new[] { "AttackBT", "SP_AttackBT" })
+        {
+            Host host = Battle(stage, new[] { 0, 1, 2 }, (10, 100, 100, 0), (10, 100, 100, 0), (10, 10, 0, 1));
+
+            Press(host, "AttackBT", "AttackBT", third);
+
+            Assert.True(host.Slider("MonkeyHP1").value < 100);
+            Assert.True(host.Shown("loseUI"));
+            Assert.False(host.Shown("ATKBT"));
+        }
+    }
+
     [Fact]
     public void StageOneKeepsTheElementOfTheFighterWhoSurvives()
     {
