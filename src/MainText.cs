@@ -79,6 +79,10 @@ public class MainText : MonoBehaviour
             ActionCount -= 1;
 
             PlayerPrefs.SetInt("ActionCounts", ActionCount);
+            PlayerPrefs.SetInt("StatMonkeySTR" + BGMain.i, BGMain.STR[BGMain.i]);
+            PlayerPrefs.SetInt("StatMonkeyDEF" + BGMain.i, BGMain.DEF[BGMain.i]);
+            PlayerPrefs.SetInt("StatMonkeyHP" + BGMain.i, BGMain.HP[BGMain.i]);
+            PlayerPrefs.SetInt("Banana1", NormalBananaCount);
         }
     }
 
@@ -95,6 +99,9 @@ public class MainText : MonoBehaviour
             ActionCount -= 1;
 
             PlayerPrefs.SetInt("ActionCounts", ActionCount);
+            PlayerPrefs.SetInt("StatMonkeySTR" + BGMain.i, BGMain.STR[BGMain.i]);
+            PlayerPrefs.SetInt("Element" + BGMain.i, BGMain.Element[BGMain.i]);
+            PlayerPrefs.SetInt("Banana2", FireBananaCount);
         }
         else if (BGMain.Element[BGMain.i] == 2 || BGMain.Element[BGMain.i] == 3)
         {
@@ -115,6 +122,9 @@ public class MainText : MonoBehaviour
             ActionCount -= 1;
 
             PlayerPrefs.SetInt("ActionCounts", ActionCount);
+            PlayerPrefs.SetInt("StatMonkeyDEF" + BGMain.i, BGMain.DEF[BGMain.i]);
+            PlayerPrefs.SetInt("Element" + BGMain.i, BGMain.Element[BGMain.i]);
+            PlayerPrefs.SetInt("Banana3", IceBananaCount);
         }
         else if (BGMain.Element[BGMain.i] == 1 || BGMain.Element[BGMain.i] == 3)
         {
@@ -135,6 +145,9 @@ public class MainText : MonoBehaviour
             ActionCount -= 1;
 
             PlayerPrefs.SetInt("ActionCounts", ActionCount);
+            PlayerPrefs.SetInt("StatMonkeyHP" + BGMain.i, BGMain.HP[BGMain.i]);
+            PlayerPrefs.SetInt("Element" + BGMain.i, BGMain.Element[BGMain.i]);
+            PlayerPrefs.SetInt("Banana4", ThunderBananaCount);
         }
         else if (BGMain.Element[BGMain.i] == 1 || BGMain.Element[BGMain.i] == 2)
         {

@@ -345,8 +345,8 @@ public class MainUnit : MonoBehaviour {
                 PlayerPrefs.SetInt("Banana2", BGMain.FireBananaCount);
                 PlayerPrefs.SetInt("Banana3", BGMain.IceBananaCount);
                 PlayerPrefs.SetInt("Banana4", BGMain.ThunderBananaCount);
-                // Stats are saved here because leaving the scene is the point where fed stats
-                // would otherwise be lost.
+                // Each feed saves its monkey's stats too; the whole roster is saved again here
+                // before the battle reads it.
                 for (x = 0; x < j; x++)
                 {
                     PlayerPrefs.SetInt("StatMonkeySTR" + x, STR[x]);

@@ -193,15 +193,22 @@ public class MainTests : GameTest
     }
 
     [Fact]
-    public void ARestartAfterTheDayEndsKeepsTheNewDay()
+    public void ARestartKeepsTheNewDayAndWhatWasFed()
     {
-        Host host = Continue(("ActionCounts", 1), ("Banana1", 1));
+        Host host = Continue(("ActionCounts", 1), ("Banana1", 1), ("Banana2", 1));
         Press(host, "Feeding_Check", "NormalBanana_Feed");
+        Press(host, "Next_Page", "FireBanana_Feed");
 
         host = Restart();
 
         Assert.Equal("Day : 3 (15)", host.Text("Days"));
-        Assert.Equal("Action Count : 3", host.Text("Actions"));
+        Assert.Equal("Action Count : 2", host.Text("Actions"));
+        Assert.StartsWith("STR : 11\n\nDEF : 12\n\nHP : 13", host.Text("MonkeyStat"));
+        Assert.Equal("X 0", host.Text("NormalBanana"));
+        Press(host, "Next_Page");
+        Assert.StartsWith("STR : 15\n\nDEF : 11", host.Text("MonkeyStat"));
+        Assert.True(host.Shown("FireElem"));
+        Assert.Equal("X 0", host.Text("FireBanana"));
     }
 
     [Fact]
