@@ -1830,12 +1830,8 @@ public class Combat : MonoBehaviour
         }
         else if (MKorder == 3)
         {
-            // A fallen monkey 3 still ends the round, as in the normal attack.
-            ATKBT.gameObject.SetActive(false);
-            SPATKBT.gameObject.SetActive(false);
-            SettingUI.gameObject.SetActive(false);
-            MKorder = 1;
-            StartCoroutine(enemy_turn());
+            // A fallen monkey 3 has no special; AttackTurn ends its round.
+            StartCoroutine(AttackTurn());
         }
         else
         {

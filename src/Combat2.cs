@@ -1430,13 +1430,9 @@ public class Combat2 : MonoBehaviour
             AlertBox.gameObject.SetActive(true);
             AlertText.text = "This monkey cannot use special attack";
         }
-        else if(MKorder == 3) // If Monkey3 is dead, end the turn and Start Lizard turn
+        else if(MKorder == 3) // If Monkey3 is dead, AttackTurn ends the turn and Starts Lizard turn
         {
-            ATKBT.gameObject.SetActive(false);
-            SPATKBT.gameObject.SetActive(false);
-            SettingUI.gameObject.SetActive(false);
-            MKorder = 1;
-            StartCoroutine(enemy_turn());
+            StartCoroutine(AttackTurn());
         }
         else  // If this monkey is dead, go to the next monkey
         {

@@ -1199,12 +1199,8 @@ IEnumerator SPAttackturn()
         AlertText.text = "This monkey cannot use special attack";
     }
     else if (MKorder == 3){
-        // A fallen third monkey ends the round, as in the normal attack.
-        ATKBT.gameObject.SetActive(false);
-        SPATKBT.gameObject.SetActive(false);
-        SettingUI.gameObject.SetActive(false);
-        MKorder = 1;
-        StartCoroutine(enemy_turn());
+        // A fallen third monkey has no special; AttackTurn ends its round.
+        StartCoroutine(AttackTurn());
     }
     else {
         MKorder = MKorder + 1;

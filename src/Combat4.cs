@@ -1559,12 +1559,8 @@ public class Combat4 : MonoBehaviour
 
         else if (MKorder == 3)
         {
-            // A dead slot 3 ends the round, as in the normal attack.
-            ATKBT.gameObject.SetActive(false);
-            SPATKBT.gameObject.SetActive(false);
-            SettingUI.gameObject.SetActive(false);
-            MKorder = 1;
-            StartCoroutine(enemy_turn());
+            // A dead slot 3 has no special; AttackTurn ends its round.
+            StartCoroutine(AttackTurn());
         }
         else
         {
